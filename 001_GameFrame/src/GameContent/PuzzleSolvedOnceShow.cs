@@ -1,0 +1,12 @@
+using GameFrame;
+
+namespace GameContent
+{
+    public class PuzzleSolvedOnceShow : AbstractPuzzleSolved
+    {
+        void Start()
+        {
+            PuzzleSolve();
+        }
+    }
+}

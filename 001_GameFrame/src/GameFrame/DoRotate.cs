@@ -1,0 +1,55 @@
+using UnityEngine;
+using DG.Tweening;
+
+namespace GameFrame
+{
+    public class DoRotate : MonoBehaviour
+    {
+        Transform tr;
+        DG.Tweening.Tweener c;
+
+        static float endTime;
+        static bool showing = false;
+
+        private static GameObject go = null;
+
+        void OnEnable()
+        {
+            tr = transform.GetChild(0);
+            tr.GetComponent<UnityEngine.UI.Image>().color = Color.white;
+            c = tr.GetComponent<UnityEngine.UI.Image>().DOColor(Color.clear, 1f).SetLoops(-1);
+        }
+
+        void Update()
+        {
+            tr.rotation = Quaternion.Euler(new Vector3(0, 0, Time.time * 50f));
+            if (showing)
+            {
+                if (Time.time - endTime > 50f)
+                {
+                    HideRotate();
+                }
+            }
+        }
+
+        public static void ShowRotate()
+        {
+        }
+
+        public static void HideRotate() 
+        {
+            if (go == null)
+                return;
+            go.gameObject.SetActive(false);
+            showing = false;
+        }
+
+        void OnDisable()
+        {
+            if (c != null)
+            {
+                c.Kill();
+            }
+        }
+    }
+}
