@@ -173,7 +173,7 @@ public class SoundsManager : MonoBehaviour {
         
     }
 
-    public static void PlayAClicp(AudioClip au,float strength)
+    public static void PlayAClicp(AudioClip au,float strength = 1f)
     {
         if (instance == null)
         {

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using GameFrame;
-using SceneTransition;
 
 namespace GameContent
 {

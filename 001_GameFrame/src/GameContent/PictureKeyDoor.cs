@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using GameFrame;
-using SceneTransition;
 using UnityEngine.EventSystems;
 
 namespace GameContent

@@ -38,7 +38,7 @@ namespace GameFrame
             int counts = PlayerPrefs.GetInt("Counts");
             PlayerPrefs.DeleteAll();
 
-            List<string> buys = SaveBuy.instance.GetBuys();
+            string[] buys = SaveBuy.instance.GetBuys();
 
             foreach(string str in buys)
             {

@@ -12,6 +12,7 @@ namespace GameFrame
         public IStoreController controller;
         public IExtensionProvider extensions;
         public static normalDelegate skipDelegate;
+        public static string updata_apkURL = "http://apk.example/updata.apk";
         //ID
         public const string AllTipsID1 = "kesulu_tips1";
         public const string AllTipsID2 = "kesulu_tips2";

@@ -1,0 +1,126 @@
+// The engine assets this project does not hold, built in code as Unity's scene and prefab files
+// would hold them: the scenes in build order and the prefabs that the scripts load from Resources.
+using System;
+using GameFrame;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    public static class Scenes
+    {
+        // An object under a parent, with its components added once it is in place.
+        public static GameObject Add(string name, Transform parent, params Type[] components)
+        {
+            GameObject go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent, false);
+            foreach (Type t in components)
+            {
+                go.AddComponent(t);
+            }
+            return go;
+        }
+
+        public static Button AddButton(string name, Transform parent)
+        {
+            return Add(name, parent, typeof(Image), typeof(Button)).GetComponent<Button>();
+        }
+
+        public static Text AddText(string name, Transform parent)
+        {
+            return Add(name, parent, typeof(Text)).GetComponent<Text>();
+        }
+
+        // A scene root that wakes with everything under it set, as a loaded scene does.
+        public static GameObject Root(string name)
+        {
+            GameObject go = new GameObject(name, typeof(RectTransform));
+            go.SetActive(false);
+            return go;
+        }
+
+        // The prefabs the toolbar and the panels load from Resources.
+        public static void RegisterPrefabs()
+        {
+            GameObject empty = Engine.NewPrefab("EmptyTool");
+            empty.AddComponent<RectTransform>();
+            empty.AddComponent<Image>();
+            empty.AddComponent<ClickOnTools>();
+            Engine.RegisterAsset("UIRes/EmptyTool", empty);
+            GameObject pic = Engine.NewPrefab("ToolPic");
+            pic.AddComponent<Image>();
+            Engine.RegisterAsset("UIRes/ToolPic", pic);
+            GameObject read = Engine.NewPrefab("ReadTool");
+            read.AddComponent<Image>();
+            read.AddComponent<Button>();
+            Engine.RegisterAsset("UIRes/ReadTool", read);
+            GameObject paper = Engine.NewPrefab("Paper");
+            paper.AddComponent<Image>();
+            Engine.RegisterAsset("UsingThings/Paper", paper);
+        }
+
+        // GameScene: the camera, the room roots with GameController and GameSave, and the UI that
+        // UIManager's fields name.
+        public static void GameScene()
+        {
+            GameObject camera = Root("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            camera.AddComponent<CameraSizeAdjust>();
+            camera.transform.position = new Vector3(0, 0, -10);
+
+            GameObject game = Root("GameController");
+            GameController controller = game.AddComponent<GameController>();
+            controller.cam = camera.GetComponent<Camera>();
+            controller.contentRoot = Add("Content", game.transform).transform;
+            controller.mainRoot = Add("Main", controller.contentRoot).transform;
+            controller.secondaryRoot = Add("Secondary", controller.contentRoot).transform;
+            game.AddComponent<GameSave>();
+
+            GameObject canvas = Root("Canvas");
+            UIManager ui = canvas.AddComponent<UIManager>();
+            Transform panel = Add("Panel", canvas.transform).transform;
+            ui.totalPanel = panel;
+            ui.toolRoot = Add("ToolRoot", panel, typeof(RightToolSizeAdjust)).transform;
+            for (int i = 0; i < 5; i++)
+            {
+                Add("EmptyTool", ui.toolRoot, typeof(Image), typeof(ClickOnTools)).transform.position = new Vector3(500, 300 - 103 * i, 0);
+            }
+            RightToolSizeAdjust adjust = ui.toolRoot.GetComponent<RightToolSizeAdjust>();
+            adjust.tool1 = ui.toolRoot.GetChild(0);
+            adjust.tool2 = ui.toolRoot.GetChild(1);
+            ui.usingRoot = Add("UsingRoot", panel).transform;
+            ui.shopRoot = Add("ShopRoot", panel).transform;
+            ui.tipsRoot = Add("TipsRoot", panel).transform;
+            ui.bigBlackBG = Add("BigBlackBG", panel);
+            AddButton("Close", ui.bigBlackBG.transform);
+            ui.bigBlackBG.SetActive(false);
+            ui.toolNameShowText = AddText("ToolName", panel);
+            ui.optionsContent = Add("Options", panel).transform;
+            ui.movePointA = Add("PointA", panel).transform;
+            ui.movePointA.position = new Vector3(700, 0, 0);
+            ui.movePointB = Add("PointB", panel).transform;
+            ui.movePointB.position = new Vector3(400, 0, 0);
+            ui.optionButton = AddButton("OptionButton", panel);
+            ui.goldCreateButton = AddButton("Gold", ui.optionsContent);
+            ui.backToMenuButton = AddButton("BackToMenu", ui.optionsContent);
+            ui.moreGameButton = AddButton("MoreGame", ui.optionsContent);
+            AddButton("Sound", ui.optionsContent).gameObject.AddComponent<SoundSet>();
+            ui.goldCountText = AddText("GoldCount", panel).transform;
+            ui.tipsButton = AddButton("TipsButton", panel);
+            ui.unityADButton = AddButton("UnityADButton", panel);
+            ui.unityADButton.gameObject.AddComponent<DG.Tweening.DOTweenAnimation>();
+            ui.unityADButton.gameObject.SetActive(false);
+            panel.gameObject.AddComponent<adBtnControl>();
+            ui.backToMain = AddButton("BackToMain", panel);
+            ui.backToMain.gameObject.SetActive(false);
+            ui.choosingToolSprite = Resources.Load<Sprite>("UIRes/ChoosingTool");
+            ui.screenBlack = Add("ScreenBlack", panel, typeof(Image), typeof(ScreenBlack));
+            ui.screenBlack.SetActive(false);
+
+            camera.SetActive(true);
+            game.SetActive(true);
+            canvas.SetActive(true);
+        }
+    }
+}
