@@ -2,7 +2,6 @@
 using Example;
 using UnityEngine;
 
-Scenes.RegisterPrefabs();
-Engine.RegisterScene("GameScene", Scenes.GameScene);
+Scenes.Register();
 UnityEngine.SceneManagement.SceneManager.LoadScene(0);
 Engine.Run(2f);

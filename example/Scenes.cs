@@ -59,6 +59,58 @@ namespace Example
             Engine.RegisterAsset("UsingThings/Paper", paper);
         }
 
+        // The scenes in build order (0 MenuScene, 1 the loading scene, 2 GameScene) and the prefabs.
+        public static void Register()
+        {
+            RegisterPrefabs();
+            Engine.RegisterScene("MenuScene", MenuScene);
+            Engine.RegisterScene("LoadingScene", LoadingScene);
+            Engine.RegisterScene("GameScene", GameScene);
+        }
+
+        // MenuScene: the kept managers (sound, purchases, game information, bought items, tips) and
+        // the menu's buttons.
+        public static void MenuScene()
+        {
+            GameObject sound = Root("SoundsManager");
+            SoundsManager sounds = sound.AddComponent<SoundsManager>();
+            sounds.audiosource = sound.AddComponent<AudioSource>();
+            GameObject info = Root("GameInformation");
+            GameInformation information = info.AddComponent<GameInformation>();
+            information.switchID = "001";
+            information.PJAddress = "http://pj.example/001";
+            information.moreGameAddress = "http://moregame.example/001";
+            GameObject managers = Root("Managers");
+            Add("PurchaseManager", managers.transform, typeof(PurchaseManager));
+            Add("GetMoreGameInfo", managers.transform, typeof(GetMoreGameInfo));
+            Add("SaveBuy", managers.transform, typeof(SaveBuy));
+            Add("ReadXml", managers.transform, typeof(ReadXml));
+
+            GameObject canvas = Root("Canvas");
+            Transform panel = Add("Panel", canvas.transform).transform;
+            Menu menu = panel.gameObject.AddComponent<Menu>();
+            AddButton("Play", panel).onClick.AddListener(menu.ClickPlay);
+            AddButton("Zan", panel).onClick.AddListener(menu.Zan);
+            AddButton("AboutUs", panel).onClick.AddListener(menu.AboutUs);
+            AddButton("MoreGame", panel).onClick.AddListener(menu.MoreGame);
+            AddButton("BuyAD", panel).onClick.AddListener(menu.BuyAD);
+            AddButton("Restore", panel).onClick.AddListener(menu.Restore);
+            AddButton("ReStart", panel).onClick.AddListener(menu.ReStart);
+
+            sound.SetActive(true);
+            info.SetActive(true);
+            managers.SetActive(true);
+            canvas.SetActive(true);
+        }
+
+        // The loading scene: a text that types "Loading..." while GameScene loads.
+        public static void LoadingScene()
+        {
+            GameObject canvas = Root("Canvas");
+            canvas.AddComponent<global::LoadingScene>().t = AddText("Loading", canvas.transform);
+            canvas.SetActive(true);
+        }
+
         // GameScene: the camera, the room roots with GameController and GameSave, and the UI that
         // UIManager's fields name.
         public static void GameScene()
