@@ -248,6 +248,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
+            Engine.InitSerialized(c);
             Attach(c);
             Engine.Refresh(this);
             return c;
@@ -1302,6 +1303,35 @@ namespace UnityEngine
                     if (engineType || serialized)
                     {
                         f.SetValue(to, Remap(f.GetValue(from), map));
+                    }
+                }
+            }
+        }
+
+        // As Unity's serializer does for a new component: serialized strings, lists and arrays that
+        // the script leaves null start empty.
+        internal static void InitSerialized(Component c)
+        {
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly;
+                    if (!serialized || f.GetValue(c) != null)
+                    {
+                        continue;
+                    }
+                    if (f.FieldType == typeof(string))
+                    {
+                        f.SetValue(c, string.Empty);
+                    }
+                    else if (f.FieldType.IsArray)
+                    {
+                        f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    }
+                    else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        f.SetValue(c, Activator.CreateInstance(f.FieldType));
                     }
                 }
             }
