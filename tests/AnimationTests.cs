@@ -1,10 +1,13 @@
 using GameContent;
+using GameFrame;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace GameTests
 {
-    // J18 animations: AutoMove, AutoFade, AutoRotate and AuToScale end on their targets.
+    // J18 animations and toggles: AutoMove, AutoFade, AutoRotate and AuToScale end on their targets;
+    // the once-shows, the UI flips and removals, the bobbing arrow and the black screen.
     public class AnimationTests : EngineTest
     {
         [Fact]
@@ -67,6 +70,73 @@ namespace GameTests
             Assert.Equal(Color.red, fade.GetComponent<SpriteRenderer>().color);
             Assert.False(fade.GetComponent<BoxCollider2D>().enabled);
             Assert.Equal(5, PlayerPrefs.GetInt("Fader"));
+        }
+    
+        [Fact]
+        public void OnceShowsSolveAtStartAndShowHideOnceShowOnlyTheFirstTime()
+        {
+            StartGameScene();
+            PuzzleSolvedOnceShow always = InRoom("Always").AddComponent<PuzzleSolvedOnceShow>();
+            always.stepsAdd = "Seen";
+            ShowHideOnceShow once = InRoom("Once").AddComponent<ShowHideOnceShow>();
+            once.onlyOnce = true;
+            once.solveNotOnlyOnce = true;
+            once.openObjs.Add(InRoom("Note"));
+            Engine.Step();
+            Assert.True(Steps.CheckStep("Seen"));
+            Assert.Equal(5, PlayerPrefs.GetInt("Once"));
+            once.openObjs[0].SetActive(false);
+            ShowHideOnceShow later = InRoom("Once").AddComponent<ShowHideOnceShow>();
+            later.onlyOnce = true;
+            later.solveNotOnlyOnce = true;
+            later.openObjs.Add(once.openObjs[0]);
+            Engine.Step();
+            Assert.False(once.openObjs[0].activeSelf);
+        }
+
+        [Fact]
+        public void UIClicksFlipAndRemoveAndTheBlackScreenFadesAway()
+        {
+            StartGameScene();
+            GameObject card = InRoom("Card", typeof(Image));
+            GameObject back = InRoom("Back", typeof(Image));
+            back.SetActive(false);
+            card.AddComponent<ClickToFanZhuan>().show = back;
+            GameObject note = InRoom("Note", typeof(Image));
+            InRoom("Close", typeof(Image)).AddComponent<UIClickToDes>().desTar = note;
+            Engine.Click(card);
+            Engine.Click(GameObject.Find("Close"));
+            Engine.Run(0.3f);
+            Assert.Equal(0f, card.transform.localScale.x);
+            Assert.True(back.activeSelf);
+            Assert.Equal(Vector3.one, back.transform.localScale);
+            Assert.True(note == null);
+
+            Engine.Run(0.4f);
+            Assert.False(UIManager.instance.screenBlack.activeSelf);
+            UIManager.ScreenBlack();
+            Assert.Equal(Color.black, UIManager.instance.screenBlack.GetComponent<Image>().color);
+            Engine.Run(0.7f);
+            Assert.False(UIManager.instance.screenBlack.activeSelf);
+        }
+
+        [Fact]
+        public void TheNextArrowBobsAroundWhereItStarted()
+        {
+            StartGameScene();
+            NextMainMoveScript arrow = InRoom("Arrow").AddComponent<NextMainMoveScript>();
+            arrow.transform.position = new Vector3(2, 1, 0);
+            arrow.toTop = true;
+            float low = 9, high = -9;
+            for (int i = 0; i < 60; i++)
+            {
+                Engine.Step();
+                low = Mathf.Min(low, arrow.transform.position.y);
+                high = Mathf.Max(high, arrow.transform.position.y);
+                Assert.Equal(2f, arrow.transform.position.x);
+            }
+            Assert.InRange(low, 1f, 1.01f);
+            Assert.InRange(high, 1.09f, 1.1f);
         }
     }
 }
