@@ -806,15 +806,17 @@ namespace UnityEngine
             Resources.assets.Clear();
             PlayerPrefs.values.Clear();
             Application.openedURLs.Clear();
+            ResetPointer();
             SceneManagement.SceneManager.scenes.Clear();
             SceneManagement.SceneManager.active = new SceneManagement.Scene { name = string.Empty, buildIndex = -1 };
         }
 
-        // Runs one frame: Start, Update, invokes, coroutines, tweens, end of frame, destroys.
+        // Runs one frame: input, Start, Update, invokes, coroutines, tweens, triggers, end of frame, destroys.
         public static void Step()
         {
             Time.now += Time.deltaTime;
             Time.frameCount++;
+            NextInput();
             List<Behaviour> live = Behaviours();
             foreach (Behaviour b in live)
             {
@@ -840,6 +842,7 @@ namespace UnityEngine
                 }
             }
             Updated?.Invoke();
+            SendTriggers();
             foreach (Behaviour b in Behaviours())
             {
                 if (b.isOn && b.started)
