@@ -37,5 +37,14 @@ namespace GameTests
             }
             return go;
         }
+
+        // The pointer pressed on an object's place and released there, a frame each.
+        protected static void ClickAt(GameObject go)
+        {
+            Engine.Press(Camera.main.WorldToScreenPoint(go.transform.position));
+            Engine.Step();
+            Engine.Release();
+            Engine.Step();
+        }
     }
 }
