@@ -76,9 +76,11 @@ namespace UnityEngine
         // The point of the collider nearest to p (p itself when inside).
         internal abstract Vector2 Nearest(Vector2 p);
 
-        // Where the segment from a to b first enters the collider, as a fraction of it; -1 if it misses.
+        // Where the segment from a to b first meets the collider, as a fraction of it; -1 if never.
         internal abstract float Entry(Vector2 a, Vector2 b);
 
+        // Two boxes overlap unless an axis of either separates them; a circle overlaps what comes
+        // nearer its centre than its radius.
         internal bool Overlaps(Collider2D other)
         {
             if (other is CircleCollider2D c)
@@ -104,11 +106,11 @@ namespace UnityEngine
         // the filter, and returns how many it wrote.
         public int OverlapCollider(ContactFilter2D contactFilter, Collider2D[] results)
         {
-            int count = 0;
             if (!isActiveAndEnabled)
             {
                 return 0;
             }
+            int count = 0;
             foreach (Collider2D c in Physics2D.Colliders())
             {
                 if (count == results.Length)
@@ -141,7 +143,8 @@ namespace UnityEngine
         internal float Extent(Vector2 axis)
         {
             Vector3 s = transform.lossyScale;
-            return Math.Abs(size.x * s.x) / 2f * Math.Abs(Vector2.Dot(Axis(Vector3.right), axis)) + Math.Abs(size.y * s.y) / 2f * Math.Abs(Vector2.Dot(Axis(Vector3.up), axis));
+            return Math.Abs(size.x * s.x) / 2f * Math.Abs(Vector2.Dot(Axis(Vector3.right), axis))
+                + Math.Abs(size.y * s.y) / 2f * Math.Abs(Vector2.Dot(Axis(Vector3.up), axis));
         }
 
         internal override Vector2 Nearest(Vector2 p)
@@ -237,9 +240,9 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        // The first collider along the ray within distance, on a layer of the mask (by default all but
-        // Ignore Raycast), one that holds the origin first; of those met at once, the one nearest the
-        // camera, which looks along z (the last in hierarchy order where they are level).
+        // The first collider along the ray within distance, on a layer of the mask (by default all
+        // but Ignore Raycast), one holding the origin first; of those met at once, the one nearest
+        // the camera, which looks along z (the last in hierarchy order where they are level).
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = ~(1 << 2))
         {
             Vector2 end = origin + direction.normalized * Math.Min(distance, 1e6f);
@@ -336,8 +339,8 @@ namespace UnityEngine
             }
         }
 
-        // Once a frame: OnTriggerEnter2D to every script of both objects, disabled ones too as in Unity,
-        // when two enabled colliders of different objects, one a trigger, begin to overlap.
+        // Once a frame: OnTriggerEnter2D to every script of both objects, disabled ones too as in
+        // Unity, when two enabled colliders of different objects, one a trigger, begin to overlap.
         internal static void SendTriggers()
         {
             List<Collider2D> all = Physics2D.Colliders();
