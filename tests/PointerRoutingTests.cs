@@ -39,8 +39,7 @@ namespace GameTests
             Engine.Press(Px(1.2f, 0.3f));
             Engine.Run(0.06f);
             Engine.Release();
-            Engine.Step();
-            Engine.Step();
+            Engine.Run(0.04f);
             Assert.Equal(new[] { "down (1.2, 0.3, -10.0)", "hold", "hold", "up True" }, a.calls);
             Assert.Null(GameController.gameController.clickTrans);
         }

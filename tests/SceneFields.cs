@@ -1,4 +1,4 @@
-// What Unity's serializer gives a component placed in a scene: its serialized lists empty, not null.
+// What Unity's serializer gives a component placed in a scene: serialized lists empty, not null.
 using System;
 using System.Collections;
 using System.Reflection;

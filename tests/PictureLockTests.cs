@@ -1,0 +1,39 @@
+// J10 picture lock: each click on a picture shows the next one; the right pictures open it.
+using GameContent;
+using UnityEngine;
+using Xunit;
+
+namespace GameTests
+{
+    public class PictureLockTests : EngineTest
+    {
+        [Fact]
+        public void ClickingThePicturesToTheKeySolvesIt()
+        {
+            StartGameScene();
+            GameObject door = InRoom("Door");
+            door.SetActive(false);
+            PictureKeyDoor lockDoor = InRoom("PictureLock", typeof(PictureKeyDoor)).GetComponent<PictureKeyDoor>().WithEmptyLists();
+            lockDoor.CorrectKey = "21";
+            lockDoor.openObjs.Add(door);
+            for (int i = 0; i < 3; i++)
+            {
+                lockDoor.pictures.Add(new Sprite());
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject pic = InRoom("Pic" + i, typeof(SpriteRenderer), typeof(BoxCollider2D));
+                pic.transform.position = new Vector3(i * 2, 0, 0);
+                lockDoor.changeTars.Add(pic);
+                lockDoor.picStartNums.Add(0);
+            }
+            Engine.Step();
+            ClickAt(lockDoor.changeTars[0]);
+            ClickAt(lockDoor.changeTars[0]);
+            Assert.Same(lockDoor.pictures[2], lockDoor.changeTars[0].GetComponent<SpriteRenderer>().sprite);
+            Assert.False(door.activeSelf);
+            ClickAt(lockDoor.changeTars[1]);
+            Assert.True(door.activeSelf);
+        }
+    }
+}
