@@ -1,0 +1,46 @@
+// J15 dial: dragging the Player-tagged hole turns PlayPhone round its pivot; releases are scored.
+using GameContent;
+using UnityEngine;
+using Xunit;
+
+namespace GameTests
+{
+    public class DialTests : EngineTest
+    {
+        private static void Drag(float x, float y)
+        {
+            Engine.Press(Camera.main.WorldToScreenPoint(new Vector3(1, 0, 0)));
+            Engine.Step();
+            Engine.Move(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)));
+            Engine.Step();
+            Engine.Release();
+            Engine.Run(0.3f);
+        }
+
+        [Fact]
+        public void ReleasesAtTheAnglesSolveItAndAMissFailsTheRun()
+        {
+            StartGameScene();
+            GameObject door = InRoom("Door");
+            door.SetActive(false);
+            GameObject dial = InRoom("Dial");
+            GameObject hole = new GameObject("Hole", typeof(CircleCollider2D));
+            hole.transform.SetParent(dial.transform, false);
+            hole.transform.localPosition = new Vector3(1, 0, 0);
+            hole.tag = "Player";
+            hole.layer = LayerMask.NameToLayer("Clickable");
+            PlayPhone phone = dial.AddComponent<PlayPhone>().WithEmptyLists();
+            phone.canZhao = dial.transform;
+            phone.correctAngles.Add(90);
+            phone.openObjs.Add(door);
+            Engine.Step();
+            Drag(0.7f, 0.7f);
+            Drag(0, 1);
+            Assert.False(door.activeSelf);
+            dial.SetActive(false);
+            dial.SetActive(true);
+            Drag(0, 1);
+            Assert.True(door.activeSelf);
+        }
+    }
+}
