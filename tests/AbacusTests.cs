@@ -13,7 +13,7 @@ namespace GameTests
             StartGameScene();
             GameObject door = InRoom("Door");
             door.SetActive(false);
-            AbacusDoor abacus = InRoom("Abacus", typeof(AbacusDoor)).GetComponent<AbacusDoor>().WithEmptyLists();
+            AbacusDoor abacus = InRoom("Abacus", typeof(AbacusDoor)).GetComponent<AbacusDoor>();
             abacus._moveX = true;
             abacus.correctOrder = "21";
             abacus.openObjs.Add(door);

@@ -13,7 +13,7 @@ namespace GameTests
             StartGameScene();
             GameObject door = InRoom("Door");
             door.SetActive(false);
-            CheckAngles check = InRoom("Angles", typeof(CheckAngles)).GetComponent<CheckAngles>().WithEmptyLists();
+            CheckAngles check = InRoom("Angles", typeof(CheckAngles)).GetComponent<CheckAngles>();
             check.openObjs.Add(door);
             check.trans = new Transform[9];
             for (int i = 0; i < 9; i++)

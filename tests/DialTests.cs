@@ -29,7 +29,7 @@ namespace GameTests
             hole.transform.localPosition = new Vector3(1, 0, 0);
             hole.tag = "Player";
             hole.layer = LayerMask.NameToLayer("Clickable");
-            PlayPhone phone = dial.AddComponent<PlayPhone>().WithEmptyLists();
+            PlayPhone phone = dial.AddComponent<PlayPhone>();
             phone.canZhao = dial.transform;
             phone.correctAngles.Add(90);
             phone.openObjs.Add(door);

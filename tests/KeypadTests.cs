@@ -13,7 +13,7 @@ namespace GameTests
             StartGameScene();
             GameObject door = InRoom("Door");
             door.SetActive(false);
-            InputDoor pad = InRoom("Keypad", typeof(InputDoor)).GetComponent<InputDoor>().WithEmptyLists();
+            InputDoor pad = InRoom("Keypad", typeof(InputDoor)).GetComponent<InputDoor>();
             pad.correctText = "312";
             pad.openObjs.Add(door);
             for (int i = 1; i <= 3; i++)

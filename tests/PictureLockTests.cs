@@ -13,7 +13,7 @@ namespace GameTests
             StartGameScene();
             GameObject door = InRoom("Door");
             door.SetActive(false);
-            PictureKeyDoor lockDoor = InRoom("PictureLock", typeof(PictureKeyDoor)).GetComponent<PictureKeyDoor>().WithEmptyLists();
+            PictureKeyDoor lockDoor = InRoom("PictureLock", typeof(PictureKeyDoor)).GetComponent<PictureKeyDoor>();
             lockDoor.CorrectKey = "21";
             lockDoor.openObjs.Add(door);
             for (int i = 0; i < 3; i++)

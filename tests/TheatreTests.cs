@@ -65,7 +65,7 @@ namespace GameTests
             GameObject hole = InRoom("Hole", typeof(BoxCollider2D));
             hole.transform.position = new Vector3(2, 0, 0);
             hole.GetComponent<BoxCollider2D>().isTrigger = true;
-            hole.AddComponent<A1TheatreGame>().WithEmptyLists().openObjs.Add(door);
+            hole.AddComponent<A1TheatreGame>().openObjs.Add(door);
             Engine.Step();
             Engine.Press(Px(-2, 0));
             Engine.Step();
