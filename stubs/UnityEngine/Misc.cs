@@ -1,5 +1,5 @@
 // Stand-in for the rest of Unity's engine API that the scripts call (UnityEngine): assets, renderers,
-// audio, camera, input, 2D physics, settings, Resources, JSON, WWW, scenes, the Android bridge.
+// audio, camera, input, 2D physics, settings, Resources, JSON, WWW, scenes.
 using System;
 using System.Collections.Generic;
 
@@ -410,20 +410,6 @@ namespace UnityEngine
         }
 
         public override bool keepWaiting { get { return false; } }
-    }
-
-    public class AndroidJavaObject
-    {
-        public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) { return default(T); }
-        public T GetStatic<T>(string fieldName) { return default(T); }
-        public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-    }
-
-    public class AndroidJavaClass : AndroidJavaObject
-    {
-        public AndroidJavaClass(string className) { }
     }
 }
 
