@@ -1,9 +1,11 @@
 /*
  * The game's one door to its ads. Made on first use, it makes the TTAdsMgr that starts the native ad
  * kit and forwards banners, interstitials and rewarded videos to it; the action given with a
- * rewarded video runs when TTAdsMgr reports the video finished.
+ * rewarded video runs when TTAdsMgr reports the video finished. Once the ads are bought off
+ * (PurchaseAD stores "ADS" as 6) it shows no banner and no interstitial; rewarded videos stay.
  */
 using System;
+using UnityEngine;
 
 public class ADManager
 {
@@ -37,7 +39,10 @@ public class ADManager
 
     public void ShowBanner()
     {
-        ads.ShowBannerAd();
+        if (PlayerPrefs.GetInt("ADS") != 6)
+        {
+            ads.ShowBannerAd();
+        }
     }
 
     public void HideBanner()
@@ -47,7 +52,10 @@ public class ADManager
 
     public void ShowIntersect()
     {
-        ads.ShowIntertertalAd();
+        if (PlayerPrefs.GetInt("ADS") != 6)
+        {
+            ads.ShowIntertertalAd();
+        }
     }
 
     public void ShowRewardVideo(Action onFinish)

@@ -34,6 +34,14 @@ namespace GameFrame
 
         public static void ShowRotate()
         {
+            if (go == null)
+            {
+                go = Instantiate(Resources.Load<GameObject>("DoRotate"));
+                DontDestroyOnLoad(go);
+            }
+            go.SetActive(true);
+            showing = true;
+            endTime = Time.time;
         }
 
         public static void HideRotate() 

@@ -38,6 +38,7 @@ namespace GameFrame
                 return;
             }
             instance = this;
+            WX_ZFB_PayManager.GetInstance().UsePayManager(gameObject, "ProcessPurchase", "OnPayFailed");
             initproductPrice_byWX_ZFB();
             initFinish = true;
             DontDestroyOnLoad(gameObject);
@@ -47,6 +48,11 @@ namespace GameFrame
         {
             DoRotate.HideRotate();
             skipDelegate = null;
+        }
+
+        public void OnPayFailed(string info)
+        {
+            OnPurchaseFailed(null, PurchaseFailureReason.Unknown);
         }
 
         public void ProcessPurchase(string id)
@@ -382,6 +388,10 @@ namespace GameFrame
 
         public static void RestoreProducts()
         {
+            foreach (string str in SaveBuy.instance.GetBuys())
+            {
+                PlayerPrefs.SetInt(str, (int)SaveState.open);
+            }
         }
 
 
