@@ -42,6 +42,7 @@ namespace Example
         // The prefabs the toolbar and the panels load from Resources.
         public static void RegisterPrefabs()
         {
+            RegisterShopPrefabs();
             GameObject empty = Engine.NewPrefab("EmptyTool");
             empty.AddComponent<RectTransform>();
             empty.AddComponent<Image>();
@@ -57,6 +58,77 @@ namespace Example
             GameObject paper = Engine.NewPrefab("Paper");
             paper.AddComponent<Image>();
             Engine.RegisterAsset("UsingThings/Paper", paper);
+        }
+
+        // The gold, look-ad, no-video, shop and pay panels and the waiting spinner, built as the
+        // scripts' Find paths and fields name their parts.
+        public static void RegisterShopPrefabs()
+        {
+            GameObject gold = Engine.NewPrefab("UnityADPanel");
+            AddText("Count", Add("Getting", gold.transform).transform);
+            AddButton("Video", gold.transform);
+            AddButton("PJ", gold.transform);
+            AddText("PJToGetCoinsTxt", gold.transform);
+            AddButton("Close", Add("Panel", gold.transform).transform);
+            AddText("ExplainText", gold.transform);
+            gold.AddComponent<UnityADPanel>();
+            Engine.RegisterAsset("UIRes/UnityADPanel", gold);
+
+            GameObject look = Engine.NewPrefab("lookAdPanel");
+            Transform lookRoot = Add("root", look.transform).transform;
+            Button ok = AddButton("Ok", lookRoot);
+            Button cancel = AddButton("Cancel", lookRoot);
+            Button close = AddButton("Close", lookRoot);
+            lookAdpanel lookAd = look.AddComponent<lookAdpanel>();
+            lookAd.root = lookRoot;
+            lookAd.ok = ok;
+            lookAd.cancel = cancel;
+            lookAd.close = close;
+            Engine.RegisterAsset("UIRes/lookAdPanel", look);
+
+            GameObject noVideo = Engine.NewPrefab("noVideoPanel");
+            noVideo.AddComponent<Image>();
+            Engine.RegisterAsset("UIRes/noVideoPanel", noVideo);
+
+            ShopPanel shop = Engine.NewPrefab("ShopPanel").AddComponent<ShopPanel>();
+            Transform s = shop.transform;
+            shop.unlockText = AddText("UnlockText", s);
+            shop.freeTipsT = AddText("FreeTipsText", s);
+            shop.viewTipsWithGoldText = AddText("ViewTipsWithGoldText", s);
+            shop.alltipsT = AddText("AllTipsText", s);
+            shop.levelTipsT = AddText("LevelTipsText", s);
+            shop.otherTipsT = AddText("OtherTipsText", s);
+            shop.otherTipsT2 = AddText("OtherTipsText2", s);
+            shop.goldCountText = AddText("GoldCount", s);
+            shop.getFreeTips = AddButton("GetFreeTips", s);
+            shop.viewTipsWithGold = AddButton("ViewTipsWithGold", s);
+            shop.getAllTips = AddButton("GetAllTips", s);
+            shop.allTipsBuyText = AddText("BuyText", shop.getAllTips.transform);
+            shop.getlevelTips = AddButton("GetLevelTips", s);
+            shop.levelTipsBuyText = AddText("BuyText", shop.getlevelTips.transform);
+            shop.getOtherTips = AddButton("GetOtherTips", s);
+            shop.otherTipsBuyText = AddText("BuyText", shop.getOtherTips.transform);
+            shop.getOtherTips2 = AddButton("GetOtherTips2", s);
+            shop.otherTipsBuyText2 = AddText("BuyText", shop.getOtherTips2.transform);
+            shop.close = AddButton("Close", s);
+            shop.notEnoughText = AddText("NotEnough", s);
+            shop.notEnoughText.gameObject.SetActive(false);
+            Engine.RegisterAsset("UIRes/ShopPanel", shop.gameObject);
+
+            GameObject pay = Engine.NewPrefab("WX_ZFB_payPanel");
+            Transform payRoot = Add("root", pay.transform).transform;
+            Add("bg", payRoot, typeof(Image));
+            AddText("tt", payRoot);
+            Add("WXBtn", payRoot, typeof(Image));
+            Add("ZFBBtn", payRoot, typeof(Image));
+            Add("closeBtn", payRoot, typeof(Image));
+            pay.AddComponent<WX_ZFB_payPanel>();
+            Engine.RegisterAsset("WX_ZFB_payPanel", pay);
+
+            GameObject spinner = Engine.NewPrefab("DoRotate");
+            Add("Circle", spinner.transform, typeof(Image));
+            spinner.AddComponent<DoRotate>();
+            Engine.RegisterAsset("DoRotate", spinner);
         }
 
         // The scenes in build order (0 MenuScene, 1 the loading scene, 2 GameScene) and the prefabs.
