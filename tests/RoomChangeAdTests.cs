@@ -10,7 +10,7 @@ namespace GameTests
     public class RoomChangeAdTests : EngineTest
     {
         // GameScene with an interstitial due every 5 seconds, and a room A0/Hall to go to.
-        private static void Start()
+        private static void StartWithAdsDue()
         {
             StartGameScene();
             Engine.RegisterAsset("A0/Hall", Engine.NewPrefab("Hall"));
@@ -34,7 +34,7 @@ namespace GameTests
         [Fact]
         public void AnInterstitialShowsAtARoomChangeOnceShowAdTimeHasPassed()
         {
-            Start();
+            StartWithAdsDue();
             Engine.Run(3.9f);
             ChangeRoom();
             Assert.Empty(Engine.AdCalls);
@@ -47,7 +47,7 @@ namespace GameTests
         [Fact]
         public void OnceTheAdsAreBoughtOffNoInterstitialOrBannerShowsButVideosStay()
         {
-            Start();
+            StartWithAdsDue();
             PlayerPrefs.SetInt("ADS", 6);
             Engine.Run(5f);
             ChangeRoom();

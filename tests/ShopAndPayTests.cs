@@ -26,7 +26,6 @@ namespace GameTests
                 return true;
             };
             ClickInShop("GetFreeTips");
-            Engine.Step();
             Assert.Equal("购买信息：20个金币 3 元", PayPanel().Find("root/tt").GetComponent<Text>().text);
             Engine.Click(PayPanel().Find("root/WXBtn").gameObject);
             Pay("WXBtn");
@@ -42,11 +41,9 @@ namespace GameTests
             StartFromMenu();
             PlayerPrefs.SetInt("Counts", 7);
             ClickInShop("GetAllTips");
-            Engine.Step();
             Pay("WXBtn");
             Assert.Null(Spinner());
             ClickInShop("GetOtherTips");
-            Engine.Step();
             Pay("ZFBBtn");
             Assert.Equal(7, PlayerPrefs.GetInt("Counts"));
             Assert.Equal(0, PlayerPrefs.GetInt("AllTipsGet"));
@@ -60,11 +57,9 @@ namespace GameTests
             StartFromMenu();
             PayActivity.payer = (product, price) => true;
             ClickInShop("GetOtherTips");
-            Engine.Step();
             Pay("ZFBBtn");
             Assert.Equal(40, PlayerPrefs.GetInt("Counts"));
             ClickInShop("GetAllTips");
-            Engine.Step();
             Pay("ZFBBtn");
             PurchaseManager.BuyAD();
             Pay("WXBtn");

@@ -15,7 +15,6 @@ namespace GameTests
             ClickInShop("GetFreeTips");
             GameObject spinner = GameObject.Find("DoRotate(Clone)");
             Assert.NotNull(spinner);
-            Engine.Step();
             Pay("closeBtn");
             Engine.Run(49f);
             Assert.True(spinner.activeSelf);
