@@ -777,7 +777,8 @@ namespace UnityEngine
         // Raised by Reset before the engine forgets its objects.
         public static event Action Resetting;
 
-        // Forgets every object, coroutine, invoke, asset and setting: a clean engine at time 0.
+        // Forgets every object, coroutine, invoke, asset and setting but the two folders of Application:
+        // a clean engine at time 0, as at a new start (PlayerPrefs are read again from their file).
         public static void Reset()
         {
             Resetting?.Invoke();
@@ -804,10 +805,9 @@ namespace UnityEngine
             Time.now = 0;
             Time.frameCount = 0;
             Resources.assets.Clear();
-            PlayerPrefs.values.Clear();
-            Application.openedURLs.Clear();
-            SceneManagement.SceneManager.scenes.Clear();
-            SceneManagement.SceneManager.active = new SceneManagement.Scene { name = string.Empty, buildIndex = -1 };
+            PlayerPrefs.Forget();
+            Application.Defaults();
+            SceneManagement.SceneManager.Reset();
         }
 
         // Runs one frame: Start, Update, invokes, coroutines, tweens, end of frame, destroys.
