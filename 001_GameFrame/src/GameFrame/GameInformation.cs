@@ -11,6 +11,8 @@ namespace GameFrame
         public string switchID;
         public string PJAddress;
         public string moreGameAddress;
+        public string serverAddress = "http://203.0.113.10";
+        public string gameInfoAddress = "http://gameinfo.example";
 
         public static bool switchOpen = false;
 
@@ -28,7 +30,7 @@ namespace GameFrame
         IEnumerator UploadConfig()
         {
             yield return new WaitForEndOfFrame();
-            WWW w = new WWW("http://gameinfo.example/getgameinfo.php?gameid=" + switchID);
+            WWW w = new WWW(gameInfoAddress + "/getgameinfo.php?gameid=" + switchID);
             yield return w;
 
             if (!string.IsNullOrEmpty(w.error))

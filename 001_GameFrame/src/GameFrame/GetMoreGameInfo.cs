@@ -22,7 +22,7 @@ namespace GameFrame
         }
         public IEnumerator GetInfo()
         {
-            WWW txt = new WWW("http://203.0.113.10/more_games_room/config.txt?"+System.DateTime.UtcNow);
+            WWW txt = new WWW(GameInformation.gameInformation.serverAddress + "/more_games_room/config.txt?"+System.DateTime.UtcNow);
             yield return txt;
             if (txt.error != null)
             {
@@ -46,7 +46,7 @@ namespace GameFrame
             imas = new List<Sprite>();
             for (int i = 0; i < urls.Length;i++)
             {
-                string address = "http://203.0.113.10/more_games_room/" + urls[i].Substring(urls[i].Length - 5, 1)
+                string address = GameInformation.gameInformation.serverAddress + "/more_games_room/" + urls[i].Substring(urls[i].Length - 5, 1)
                     + ".PNG?" + System.DateTime.UtcNow;
                 address = address.Trim();
                 WWW ima = new WWW(address);

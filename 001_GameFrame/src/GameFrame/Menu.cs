@@ -34,7 +34,7 @@ namespace GameFrame
         private IEnumerator UploadConfig()
         {
             string now = System.DateTime.Now.ToString("yyyymmddhhmmss");
-            WWW www = new WWW("http://203.0.113.10/android_updata/"+GameInformation.gameInformation.switchID+".txt?v="+now);
+            WWW www = new WWW(GameInformation.gameInformation.serverAddress + "/android_updata/"+GameInformation.gameInformation.switchID+".txt?v="+now);
             yield return www;
             if (!string.IsNullOrEmpty(www.error))
             {
@@ -102,6 +102,7 @@ namespace GameFrame
         }
         public void ShowMoreNewGames()
         {
+            StartCoroutine(WaitForInfo());
         }
         IEnumerator WaitForInfo()
         {
