@@ -57,6 +57,58 @@ namespace Example
             GameObject paper = Engine.NewPrefab("Paper");
             paper.AddComponent<Image>();
             Engine.RegisterAsset("UsingThings/Paper", paper);
+            RegisterMenuPrefabs();
+        }
+
+        // The panels that the menu opens (update, more games, clear data) and the tips panels.
+        public static void RegisterMenuPrefabs()
+        {
+            GameObject update = Engine.NewPrefab("upDataPanel");
+            Transform root = Add("root", update.transform).transform;
+            AddButton("no", root);
+            AddButton("ok", root);
+            AddText("message1", root);
+            AddText("message", root);
+            update.AddComponent<upDataPanel>();
+            Engine.RegisterAsset("upDataPanel", update);
+
+            GameObject moreGames = Engine.NewPrefab("MoreGamePanel");
+            CreateMoreGameInfo more = moreGames.AddComponent<CreateMoreGameInfo>();
+            more.moreGamePre = Engine.NewPrefab("MoreGame");
+            more.moreGamePre.AddComponent<Image>();
+            more.moreGamePre.AddComponent<Button>();
+            more.content = Add("Content", moreGames.transform).transform;
+            more.loading = AddText("Loading", moreGames.transform);
+            more.close = AddButton("Close", moreGames.transform);
+            Engine.RegisterAsset("UIRes/MoreGamePanel", moreGames);
+
+            GameObject clear = Engine.NewPrefab("ClearDataPanel");
+            ClearData clearData = clear.AddComponent<ClearData>();
+            clearData.clearText = AddText("ClearText", clear.transform);
+            clearData.yesB = AddButton("Yes", clear.transform);
+            clearData.yes = AddText("Text", clearData.yesB.transform);
+            clearData.noB = AddButton("No", clear.transform);
+            clearData.no = AddText("Text", clearData.noB.transform);
+            clearData.close = AddButton("Close", clear.transform);
+            Engine.RegisterAsset("UIRes/ClearDataPanel", clear);
+
+            GameObject tips = Engine.NewPrefab("TipsPanel");
+            Tips tipsPanel = tips.AddComponent<Tips>();
+            tipsPanel.ima_Tips = Add("Picture", tips.transform, typeof(Image)).GetComponent<Image>();
+            tipsPanel.text_Tips = AddText("Text", tips.transform);
+            tipsPanel.text_TipsPage = AddText("Page", tips.transform);
+            tipsPanel.btn_Last = AddButton("Last", tips.transform).gameObject;
+            tipsPanel.btn_Next = AddButton("Next", tips.transform).gameObject;
+            tipsPanel.btn_Close = AddButton("Close", tips.transform).gameObject;
+            Engine.RegisterAsset("UIRes/TipsPanel", tips);
+
+            GameObject lookAd = Engine.NewPrefab("lookAdPanel");
+            lookAdpanel look = lookAd.AddComponent<lookAdpanel>();
+            look.root = Add("root", lookAd.transform).transform;
+            look.ok = AddButton("ok", look.root);
+            look.cancel = AddButton("cancel", look.root);
+            look.close = AddButton("close", look.root);
+            Engine.RegisterAsset("UIRes/lookAdPanel", lookAd);
         }
 
         // The scenes in build order (0 MenuScene, 1 the loading scene, 2 GameScene) and the prefabs.
@@ -80,6 +132,9 @@ namespace Example
             information.switchID = "001";
             information.PJAddress = "http://pj.example/001";
             information.moreGameAddress = "http://moregame.example/001";
+            // Nothing listens there: the scripts take the error; tests point these at their own listener.
+            information.serverAddress = "http://127.0.0.1:9";
+            information.gameInfoAddress = "http://127.0.0.1:9";
             GameObject managers = Root("Managers");
             Add("PurchaseManager", managers.transform, typeof(PurchaseManager));
             Add("GetMoreGameInfo", managers.transform, typeof(GetMoreGameInfo));
