@@ -1,20 +1,57 @@
 // Each test starts from a clean engine, and tests run one at a time: the engine keeps global state.
+using System;
+using System.IO;
 using Example;
 using GameFrame;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace GameTests
 {
-    public abstract class EngineTest
+    public abstract class EngineTest : IDisposable
     {
+        // The test's own folder for PlayerPrefs, gone after the test.
+        private readonly string dataPath = Path.Combine(Path.GetTempPath(), "GameTests-" + Guid.NewGuid().ToString("N"));
+        private LocalServer server;
+
+        // The test's own server on 127.0.0.1, where StartMenuScene points the game's servers.
+        protected LocalServer Server
+        {
+            get { return server ?? (server = new LocalServer()); }
+        }
+
         protected EngineTest()
+        {
+            NewStart();
+            Application.persistentDataPath = dataPath;
+        }
+
+        public void Dispose()
+        {
+            server?.Dispose();
+            if (Directory.Exists(dataPath))
+            {
+                Directory.Delete(dataPath, true);
+            }
+        }
+
+        // A new start of the game: a clean engine and the game's static state as a new process has it;
+        // PlayerPrefs are read again from the same folder.
+        protected static void NewStart()
         {
             Engine.Reset();
             Steps.ClearSteps();
             GameController.level = 1;
+            Tips.level = 1;
+            Tips.activeTipsID = 0;
+            ReadXml.tipsAll = null;
+            Language.sl = Application.systemLanguage;
+            GameInformation.switchOpen = false;
+            GetMoreGameInfo.urls = null;
+            GetMoreGameInfo.requestFinish = false;
         }
 
         // GameScene as the game loads it, run for its first frame, with its first room registered.
@@ -23,6 +60,19 @@ namespace GameTests
             Scenes.RegisterPrefabs();
             Engine.RegisterAsset("A0/A0StartDoor", firstRoom ?? Engine.NewPrefab("A0StartDoor"));
             Scenes.GameScene();
+            Engine.Step();
+        }
+
+        // The game started at scene 0, MenuScene, run for its first frame, its servers pointed at the
+        // test's own; A0/A0StartDoor is an empty room.
+        protected void StartMenuScene()
+        {
+            Scenes.Register();
+            Engine.RegisterAsset("A0/A0StartDoor", Engine.NewPrefab("A0StartDoor"));
+            SceneManager.LoadScene(0);
+            Engine.Step();
+            GameInformation info = UnityEngine.Object.FindObjectOfType<GameInformation>();
+            info.serverAddress = info.gameInfoAddress = Server.Address;
             Engine.Step();
         }
 

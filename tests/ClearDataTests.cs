@@ -1,0 +1,33 @@
+using GameFrame;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace GameTests
+{
+    // J26: the menu's clear data keeps gold and purchases and forgets steps, rooms and hunter flags.
+    public class ClearDataTests : EngineTest
+    {
+        [Fact]
+        public void ClearingKeepsGoldAndPurchasesAndForgetsTheGame()
+        {
+            PlayerPrefs.SetInt("Counts", 12);
+            StartMenuScene();
+            SceneManager.LoadScene(2);
+            Engine.Run(0.1f);
+            Steps.AddStep("DoorOpen");
+            PurchaseManager.PurchaseAD();
+            HunterComming.isUnder = true;
+            SceneManager.LoadScene("MenuScene");
+            Engine.Run(0.1f);
+
+            Engine.Click(GameObject.Find("/Canvas/Panel/ReStart"));
+            Engine.Step();
+            Engine.Click(GameObject.Find("/Canvas/Panel/ClearDataPanel(Clone)/Yes"));
+            Assert.Equal((12, 6), (PlayerPrefs.GetInt("Counts"), PlayerPrefs.GetInt("ADS")));
+            Assert.Equal("", PlayerPrefs.GetString("SaveScene") + PlayerPrefs.GetString("GameSaveData0"));
+            Assert.False(Steps.CheckStep("DoorOpen"));
+            Assert.False(HunterComming.isUnder);
+        }
+    }
+}
