@@ -778,7 +778,8 @@ namespace UnityEngine
         // Raised by Reset before the engine forgets its objects.
         public static event Action Resetting;
 
-        // Forgets every object, coroutine, invoke, asset and setting: a clean engine at time 0.
+        // Forgets every object, coroutine, invoke, asset and setting but the two folders of Application:
+        // a clean engine at time 0, as at a new start (PlayerPrefs are read again from their file).
         public static void Reset()
         {
             Resetting?.Invoke();
@@ -805,11 +806,10 @@ namespace UnityEngine
             Time.now = 0;
             Time.frameCount = 0;
             Resources.assets.Clear();
-            PlayerPrefs.values.Clear();
-            Application.openedURLs.Clear();
+            PlayerPrefs.Forget();
+            Application.Defaults();
+            SceneManagement.SceneManager.Reset();
             ResetPointer();
-            SceneManagement.SceneManager.scenes.Clear();
-            SceneManagement.SceneManager.active = new SceneManagement.Scene { name = string.Empty, buildIndex = -1 };
         }
 
         // Runs one frame: input, Start, Update, invokes, coroutines, tweens, triggers, end of frame, destroys.
