@@ -192,8 +192,8 @@ namespace Example
             Engine.RegisterScene("GameScene", GameScene);
         }
 
-        // MenuScene: the kept managers (sound, purchases, game information, bought items, tips) and
-        // the menu's buttons.
+        // MenuScene: the kept managers (sound, purchases, game information), those of the menu (more
+        // games, bought items, tips) and the menu's buttons.
         public static void MenuScene()
         {
             GameObject sound = Root("SoundsManager");
@@ -207,8 +207,9 @@ namespace Example
             // Nothing listens there: the scripts take the error; tests point these at their own listener.
             information.serverAddress = "http://127.0.0.1:9";
             information.gameInfoAddress = "http://127.0.0.1:9";
+            GameObject purchases = Root("PurchaseManager");
+            purchases.AddComponent<PurchaseManager>();
             GameObject managers = Root("Managers");
-            Add("PurchaseManager", managers.transform, typeof(PurchaseManager));
             Add("GetMoreGameInfo", managers.transform, typeof(GetMoreGameInfo));
             Add("SaveBuy", managers.transform, typeof(SaveBuy));
             Add("ReadXml", managers.transform, typeof(ReadXml));
@@ -226,6 +227,7 @@ namespace Example
 
             sound.SetActive(true);
             info.SetActive(true);
+            purchases.SetActive(true);
             managers.SetActive(true);
             canvas.SetActive(true);
         }
@@ -255,6 +257,7 @@ namespace Example
             controller.mainRoot = Add("Main", controller.contentRoot).transform;
             controller.secondaryRoot = Add("Secondary", controller.contentRoot).transform;
             game.AddComponent<GameSave>();
+            game.AddComponent<SaveBuy>();
 
             GameObject canvas = Root("Canvas");
             UIManager ui = canvas.AddComponent<UIManager>();

@@ -78,9 +78,13 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target is Component c ? c.gameObject : target as GameObject;
-            if (go != null)
+            if (go != null && go.transform.parent == null)
             {
-                go.transform.root.gameObject.keptOnLoad = true;
+                go.keptOnLoad = true;
+            }
+            else
+            {
+                Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
             }
         }
 
