@@ -1,6 +1,7 @@
 // The engine assets this project does not hold, built in code as Unity's scene and prefab files
 // would hold them: the scenes in build order and the prefabs that the scripts load from Resources.
 using System;
+using System.Collections.Generic;
 using GameFrame;
 using UnityEngine;
 using UnityEngine.UI;
@@ -57,6 +58,30 @@ namespace Example
             GameObject paper = Engine.NewPrefab("Paper");
             paper.AddComponent<Image>();
             Engine.RegisterAsset("UsingThings/Paper", paper);
+            RegisterRoomPrefabs();
+        }
+
+        // The prefabs that room scripts load from Resources whatever the room: the dialogue mask, whose
+        // two characters walk from their places to posA or posB to speak.
+        public static void RegisterRoomPrefabs()
+        {
+            GameObject mask = Engine.NewPrefab("DialogueMask");
+            mask.AddComponent<Image>().color = Color.clear;
+            DialogueControl dialogue = mask.AddComponent<DialogueControl>();
+            dialogue.contentMask = mask.transform;
+            dialogue.posA = Add("PosA", mask.transform).transform;
+            dialogue.posA.localPosition = new Vector3(-300, -200, 0);
+            dialogue.posB = Add("PosB", mask.transform).transform;
+            dialogue.posB.localPosition = new Vector3(300, -200, 0);
+            dialogue.characters = new List<Transform>();
+            for (int i = 0; i < 2; i++)
+            {
+                Transform character = Add("Character" + i, mask.transform, typeof(Image)).transform;
+                character.localPosition = new Vector3(i == 0 ? -900 : 900, -200, 0);
+                dialogue.characters.Add(character);
+            }
+            dialogue.dialogueContent = AddText("Content", mask.transform);
+            Engine.RegisterAsset("UIRes/DialogueMask", mask);
         }
 
         // The scenes in build order (0 MenuScene, 1 the loading scene, 2 GameScene) and the prefabs.
