@@ -208,13 +208,28 @@ namespace Example
             Engine.RegisterAsset("UIRes/DialogueMask", mask);
         }
 
-        // The scenes in build order (0 MenuScene, 1 the loading scene, 2 GameScene) and the prefabs.
+        // The scenes in build order (0 MenuScene, 1 the loading scene, 2 GameScene), the prefabs and the
+        // first room.
         public static void Register()
         {
             RegisterPrefabs();
+            Engine.RegisterAsset("A0/A0StartDoor", FirstRoom());
             Engine.RegisterScene("MenuScene", MenuScene);
             Engine.RegisterScene("LoadingScene", LoadingScene);
             Engine.RegisterScene("GameScene", GameScene);
+        }
+
+        // The first room, A0/A0StartDoor, holding a key to pick up.
+        public static GameObject FirstRoom()
+        {
+            GameObject room = Engine.NewPrefab("A0StartDoor");
+            GameObject key = new GameObject("Key");
+            key.transform.SetParent(room.transform, false);
+            key.transform.localPosition = new Vector3(1, -1, 0);
+            key.AddComponent<SpriteRenderer>();
+            key.AddComponent<BoxCollider2D>();
+            key.AddComponent<GameContent.PickUpTool>().toolName = "Key";
+            return room;
         }
 
         // MenuScene: the kept managers (sound, purchases, game information), those of the menu (more
