@@ -97,5 +97,29 @@ namespace GameTests
             Back();
             Assert.Equal("A3/A3Down3", PlayerPrefs.GetString("SaveScene"));
         }
+
+        [Fact]
+        public void DyingAndTheTrapLeadToTheirRooms()
+        {
+            foreach (string path in new[] { "A2/A2UnderGround1", "A2/A2UnderGround2", "A3/A3Down3" })
+            {
+                Room(path);
+            }
+            Add<YouDie>("Dead").PressUp(Vector3.zero);
+            Assert.Equal("A2/A2UnderGround1", PlayerPrefs.GetString("SaveScene"));
+            A2TFShowOrNot trap = Add<A2TFShowOrNot>("Trap");
+            trap.CatchTF();
+            Assert.False(Steps.CheckStep("CatchTF1"));
+            Assert.Equal(0, PlayerPrefs.GetInt("A2TuFJiaZhu1"));
+            Steps.AddStep("PutTrap1");
+            trap.CatchTF();
+            Assert.True(Steps.CheckStep("CatchTF1"));
+            Assert.Equal(6, PlayerPrefs.GetInt("A2TuFJiaZhu1"));
+            Assert.Equal(-6, PlayerPrefs.GetInt("A2UnderGroundTrap"));
+            Assert.Equal("A2/A2UnderGround2", PlayerPrefs.GetString("SaveScene"));
+            trap.BackToDown();
+            Assert.Equal(6, PlayerPrefs.GetInt("A3DownWallFallDown"));
+            Assert.Equal("A3/A3Down3", PlayerPrefs.GetString("SaveScene"));
+        }
     }
 }

@@ -23,5 +23,31 @@ namespace GameTests
                 Engine.Step();
             }
         }
+
+        [Fact]
+        public void ObjectsAndPicturesFollowTheSystemLanguage()
+        {
+            StartGameScene();
+            Sprite chinese = new Sprite(), english = new Sprite();
+            foreach ((SystemLanguage language, string shown, Sprite picture) in new[] { (SystemLanguage.Chinese, "Zh", chinese), (SystemLanguage.Japanese, "Ja", english), (SystemLanguage.German, "En", english) })
+            {
+                Application.systemLanguage = language;
+                ShowByLanguage show = InRoom("Sign").AddComponent<ShowByLanguage>();
+                show.chinese = InRoom("Zh");
+                show.japanese = InRoom("Ja");
+                show.english = InRoom("En");
+                ChagePicByLanguage pic = InRoom("Poster", typeof(SpriteRenderer)).AddComponent<ChagePicByLanguage>();
+                pic.chineseSpirte = chinese;
+                pic.englishSprite = english;
+                Engine.Step();
+                Assert.Equal(shown, show.chinese.activeSelf ? "Zh" : show.japanese.activeSelf ? "Ja" : "En");
+                Assert.Single(new[] { show.chinese, show.japanese, show.english }, g => g.activeSelf);
+                Assert.Same(picture, pic.GetComponent<SpriteRenderer>().sprite);
+            }
+            Image image = InRoom("Picture", typeof(Image)).GetComponent<Image>();
+            image.gameObject.AddComponent<SetSprite>().spritePath = "Pictures/Zh1";
+            Engine.Step();
+            Assert.Equal("Pictures/Zh1", image.sprite.name);
+        }
     }
 }

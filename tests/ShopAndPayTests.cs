@@ -72,5 +72,39 @@ namespace GameTests
             Assert.Contains("ADS", SaveBuy.instance.GetBuys());
             Assert.Null(Spinner());
         }
+
+        [Fact]
+        public void TheLowVersionShopShowsPricesSellsFirstChargeOnceAndRestores()
+        {
+            StartFromMenu();
+            GameObject shop = new GameObject("ShopPanelLowVersion", typeof(RectTransform));
+            shop.SetActive(false);
+            shop.transform.SetParent(UIManager.instance.totalPanel, false);
+            foreach (string b in new[] { "AdButton", "AllButton", "Golds1Button", "Golds2Button", "Golds3Button", "CloseButton", "RestoreButton1", "RestoreButton2" })
+            {
+                Example.Scenes.AddButton(b, shop.transform);
+            }
+            foreach (string t in new[] { "RestoreT1", "RestoreT2", "p1", "p2", "p3", "p4", "p5", "FirstCharge", "ChaoZhi" })
+            {
+                Example.Scenes.AddText(t, shop.transform);
+            }
+            Example.Scenes.AddText("Buy", Example.Scenes.Add("BuyTexts", shop.transform).transform);
+            ShopPanelLowVersion low = shop.AddComponent<ShopPanelLowVersion>();
+            shop.SetActive(true);
+            Engine.Step();
+            Assert.Equal("3 元", low.price3.text);
+            Assert.Equal(Language.GetPurchaseText(), shop.transform.Find("BuyTexts/Buy").GetComponent<Text>().text);
+
+            PayActivity.payer = (product, price) => true;
+            Engine.Click(low.golds1.gameObject);
+            Pay("WXBtn");
+            Assert.Equal(25, PlayerPrefs.GetInt("Counts"));
+            Assert.False(low.golds1.interactable);
+
+            PlayerPrefs.SetInt("ADS", 0);
+            SaveBuy.instance.Save("ADS");
+            Engine.Click(low.res1.gameObject);
+            Assert.Equal(6, PlayerPrefs.GetInt("ADS"));
+        }
     }
 }

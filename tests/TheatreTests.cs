@@ -78,5 +78,24 @@ namespace GameTests
             Engine.Step();
             Assert.True(door.activeSelf);
         }
+
+        [Fact]
+        public void TheFinishTurnsTheStageAndSolves()
+        {
+            StartGameScene();
+            GameObject curtain = InRoom("Curtain");
+            curtain.SetActive(false);
+            GameObject finish = InRoom("Finish");
+            finish.SetActive(false);
+            A1TheatreRoundGameFinish turn = finish.AddComponent<A1TheatreRoundGameFinish>();
+            turn.t = InRoom("Stage").transform;
+            turn.openObjs.Add(curtain);
+            finish.SetActive(true);
+            Engine.Run(1.2f);
+            Assert.False(curtain.activeSelf);
+            Engine.Run(0.2f);
+            Assert.Equal(180f, turn.t.eulerAngles.z, 3);
+            Assert.True(curtain.activeSelf);
+        }
     }
 }
