@@ -1,4 +1,3 @@
-using Example;
 using GameFrame;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -9,12 +8,9 @@ namespace GameTests
     // game-information managers) and then GameScene; and the shop's and the pay panel's buttons.
     public abstract class MenuStartTest : EngineTest
     {
-        protected static void StartFromMenu()
+        protected void StartFromMenu()
         {
-            Scenes.Register();
-            Engine.RegisterAsset("A0/A0StartDoor", Engine.NewPrefab("A0StartDoor"));
-            SceneManager.LoadScene("MenuScene");
-            Engine.Step();
+            StartMenuScene();
             SceneManager.LoadScene("GameScene");
             Engine.Run(0.1f);
         }
