@@ -93,11 +93,6 @@ namespace UnityEngine
             return Instantiate(original, null, false);
         }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Instantiate(original, parent, false);
-        }
-
         public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
         {
             if (original is GameObject go)
@@ -114,26 +109,9 @@ namespace UnityEngine
             return clone;
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Instantiate(original, null, false);
-            Transform t = o is Component c ? c.transform : (o as GameObject)?.transform;
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return o;
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Instantiate((Object)original, null, false);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, false);
         }
 
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
@@ -270,11 +248,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
-        }
-
         public T[] GetComponents<T>()
         {
             return components.Where(c => !c.destroyed).OfType<T>().ToArray();
@@ -319,11 +292,6 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
-        }
-
         public static GameObject Find(string name)
         {
             string[] path = name.Trim('/').Split('/');
@@ -358,12 +326,6 @@ namespace UnityEngine
             set { go.name = value; }
         }
 
-        public string tag
-        {
-            get { return go.tag; }
-            set { go.tag = value; }
-        }
-
         public bool CompareTag(string t)
         {
             return go.CompareTag(t);
@@ -372,11 +334,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return go.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return go.GetComponent(type);
         }
 
         public T[] GetComponents<T>()
@@ -392,11 +349,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return go.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            go.SendMessage(methodName, value, options);
         }
     }
 
@@ -475,24 +427,11 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine((IEnumerator)Engine.Call(this, Engine.FindMethod(GetType(), methodName, 0), null));
-        }
-
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null)
             {
                 routine.done = true;
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Engine.coroutines.Where(c => c.routine == routine))
-            {
-                c.done = true;
             }
         }
 
@@ -504,11 +443,6 @@ namespace UnityEngine
             }
         }
 
-        public void Invoke(string methodName, float time)
-        {
-            Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, next = Time.time + time, rate = -1 });
-        }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
@@ -517,16 +451,6 @@ namespace UnityEngine
         public void CancelInvoke()
         {
             Engine.invokes.RemoveAll(i => i.owner == this);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.invokes.Any(i => i.owner == this && i.method == methodName);
         }
 
         public static void print(object message)
@@ -550,11 +474,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
-        {
-            get { return parentTransform == null ? this : parentTransform.root; }
-        }
-
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index)
@@ -565,18 +484,6 @@ namespace UnityEngine
         public int GetSiblingIndex()
         {
             return parentTransform == null ? Engine.roots.IndexOf(this) : parentTransform.children.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            List<Transform> list = parentTransform == null ? Engine.roots : parentTransform.children;
-            list.Remove(this);
-            list.Insert(Math.Min(index, list.Count), this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
         }
 
         public IEnumerator GetEnumerator()
@@ -596,16 +503,6 @@ namespace UnityEngine
                 }
             }
             return t;
-        }
-
-        public bool IsChildOf(Transform p)
-        {
-            return this == p || (parentTransform != null && parentTransform.IsChildOf(p));
-        }
-
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
         }
 
         public void SetParent(Transform p, bool worldPositionStays)
@@ -699,44 +596,20 @@ namespace UnityEngine
             get { return localRotation.eulerAngles; }
             set { localRotation = Quaternion.Euler(value); }
         }
-
-        public void Rotate(Vector3 eulers)
-        {
-            localRotation = localRotation * Quaternion.Euler(eulers);
-        }
-
-        public void Rotate(float x, float y, float z)
-        {
-            Rotate(new Vector3(x, y, z));
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            position = position + rotation * translation;
-        }
     }
 
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchoredPosition
-        {
-            get { return localPosition; }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
     }
 
     public static class Time
     {
         internal static double now;
         public static float deltaTime = 0.02f;
-        public static float timeScale = 1f;
         public static int frameCount;
 
         public static float time { get { return (float)now; } }
-        public static float unscaledTime { get { return (float)now; } }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
-        public static float realtimeSinceStartup { get { return (float)now; } }
     }
 
     public static class Debug

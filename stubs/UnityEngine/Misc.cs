@@ -53,7 +53,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public string sortingLayerName = "Default";
-        public int sortingOrder;
     }
 
     public class SpriteRenderer : Renderer
@@ -61,8 +60,6 @@ namespace UnityEngine
         public Sprite sprite;
         public Color color = Color.white;
     }
-
-    public class MeshRenderer : Renderer { }
 
     public class ParticleSystem : Component
     {
@@ -79,16 +76,13 @@ namespace UnityEngine
     {
         public string text = string.Empty;
         public int fontSize;
-        public Color color = Color.white;
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
-        public bool mute;
         public bool loop;
-        public bool playOnAwake = true;
         public bool isPlaying;
         // The clips this source has played, for the host to see (nothing is heard here).
         public readonly List<AudioClip> played = new List<AudioClip>();
@@ -118,11 +112,6 @@ namespace UnityEngine
         {
             isPlaying = false;
         }
-
-        public void Pause()
-        {
-            isPlaying = false;
-        }
     }
 
     public class Animator : Behaviour
@@ -131,11 +120,7 @@ namespace UnityEngine
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
         public void SetBool(string n, bool v) { parameters[n] = v; }
-        public void SetInteger(string n, int v) { parameters[n] = v; }
-        public void SetFloat(string n, float v) { parameters[n] = v; }
-        public void SetTrigger(string n) { parameters[n] = true; }
         public bool GetBool(string n) { return parameters.TryGetValue(n, out object v) && (bool)v; }
-        public void Play(string stateName) { parameters["state"] = stateName; }
     }
 }
 

@@ -9,8 +9,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-
     public class UnityEvent
     {
         private readonly List<UnityAction> calls = new List<UnityAction>();
@@ -18,16 +16,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call)
         {
             calls.Add(call);
-        }
-
-        public void RemoveListener(UnityAction call)
-        {
-            calls.RemoveAll(c => c == call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            calls.Clear();
         }
 
         public void Invoke()
