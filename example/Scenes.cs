@@ -95,6 +95,10 @@ namespace Example
             clearData.close = AddButton("Close", clear.transform);
             Engine.RegisterAsset("UIRes/ClearDataPanel", clear);
 
+            GameObject about = Engine.NewPrefab("AboutMePanel");
+            about.AddComponent<Image>();
+            Engine.RegisterAsset("UIRes/AboutMePanel", about);
+
             GameObject tips = Engine.NewPrefab("TipsPanel");
             Tips tipsPanel = tips.AddComponent<Tips>();
             tipsPanel.ima_Tips = Add("Picture", tips.transform, typeof(Image)).GetComponent<Image>();

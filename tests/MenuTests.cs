@@ -27,6 +27,16 @@ namespace GameTests
         }
 
         [Fact]
+        public void ZanOpensTheRatingPageAndAboutUsItsPanel()
+        {
+            StartMenuScene();
+            Engine.Click(GameObject.Find("/Canvas/Panel/Zan"));
+            Engine.Click(GameObject.Find("/Canvas/Panel/AboutUs"));
+            Assert.Equal(new[] { GameInformation.gameInformation.PJAddress }, Application.openedURLs);
+            Assert.NotNull(GameObject.Find("/Canvas/Panel/AboutMePanel(Clone)"));
+        }
+
+        [Fact]
         public void ANewerVersionOnTheServerOpensTheUpdatePanelAndTheSameNone()
         {
             Server.Answer("/android_updata/001.txt", "2\nhttp://update.example/game.apk");

@@ -35,5 +35,34 @@ namespace GameTests
             ClickAt(lockDoor.changeTars[1]);
             Assert.True(door.activeSelf);
         }
+
+        [Fact]
+        public void WithASwitchOnlyTheSwitchChecksTheFirstCheckCountsPictures()
+        {
+            StartGameScene();
+            GameObject door = InRoom("Door");
+            door.SetActive(false);
+            PictureKeyDoor lockDoor = InRoom("PictureLock", typeof(PictureKeyDoor)).GetComponent<PictureKeyDoor>();
+            lockDoor.CorrectKey = "19";
+            lockDoor.checkCounts = 1;
+            lockDoor.openObjs.Add(door);
+            lockDoor.pictures.Add(new Sprite());
+            lockDoor.pictures.Add(new Sprite());
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject pic = InRoom("Pic" + i, typeof(SpriteRenderer), typeof(BoxCollider2D));
+                pic.transform.position = new Vector3(i * 2, 0, 0);
+                lockDoor.changeTars.Add(pic);
+                lockDoor.picStartNums.Add(0);
+            }
+            lockDoor.btnSwitch = InRoom("Lever", typeof(BoxCollider2D));
+            lockDoor.btnSwitch.transform.position = new Vector3(-2, 0, 0);
+            lockDoor.btnSwitch.layer = LayerMask.NameToLayer("Clickable");
+            Engine.Step();
+            ClickAt(lockDoor.changeTars[0]);
+            Assert.False(door.activeSelf);
+            ClickAt(lockDoor.btnSwitch);
+            Assert.True(door.activeSelf);
+        }
     }
 }

@@ -104,5 +104,29 @@ namespace GameTests
             Assert.True(GameController.gameController.mainRoot.gameObject.activeSelf);
             Assert.False(UIManager.instance.backToMain.gameObject.activeSelf);
         }
+
+        [Fact]
+        public void FadedAndScaledObjectsEndShownOrHidden()
+        {
+            StartGameScene();
+            AbstractPuzzleSolved fade = InRoom("Fade").AddComponent<AbstractPuzzleSolved>();
+            fade.openFade = fade.hideFade = true;
+            fade.openObjs.Add(InRoom("Ghost", typeof(SpriteRenderer)));
+            fade.openObjs[0].SetActive(false);
+            fade.closeObjs.Add(InRoom("Mist", typeof(SpriteRenderer)));
+            AbstractPuzzleSolved scale = InRoom("Scale").AddComponent<AbstractPuzzleSolved>();
+            scale.hideScale = true;
+            scale.closeObjs.Add(InRoom("Box"));
+            fade.PuzzleSolve();
+            scale.PuzzleSolve();
+            Assert.Equal(0f, fade.openObjs[0].GetComponent<SpriteRenderer>().color.a);
+            Assert.True(fade.closeObjs[0].activeSelf);
+            Engine.Run(0.4f);
+            Assert.Equal(1f, fade.openObjs[0].GetComponent<SpriteRenderer>().color.a);
+            Assert.False(fade.closeObjs[0].activeSelf);
+            Assert.Equal(0f, fade.closeObjs[0].GetComponent<SpriteRenderer>().color.a);
+            Assert.False(scale.closeObjs[0].activeSelf);
+            Assert.Equal(Vector3.zero, scale.closeObjs[0].transform.localScale);
+        }
     }
 }

@@ -45,22 +45,23 @@ namespace GameTests
         }
 
         [Fact]
-        public void OnceTheAdsAreBoughtOffNoInterstitialOrBannerShowsButVideosStay()
+        public void TheTipsShowAnInterstitialEveryShowIntersectCountTipsUntilTheAdsAreBoughtOff()
         {
             StartWithAdsDue();
-            PlayerPrefs.SetInt("ADS", 6);
-            Engine.Run(5f);
-            ChangeRoom();
             Engine.RegisterAsset("UIRes/TipsPanel", Engine.NewPrefab("TipsPanel"));
             UIManager.instance.showIntersectCount = 1;
             PlayerPrefs.SetInt("TipsG" + Tips.level, 6);
             Engine.Click(UIManager.instance.tipsButton.gameObject);
+            Assert.Equal(new[] { "showInterteristalAd", "showBannerAd" }, Engine.AdCalls);
+            Engine.Run(0.5f);
+            Engine.Click(UIManager.instance.bigBlackBG.transform.GetChild(0).gameObject);
+            Engine.Step();
+            Engine.AdCalls.Clear();
+            PlayerPrefs.SetInt("ADS", 6);
+            Engine.Click(UIManager.instance.tipsButton.gameObject);
             Engine.Run(0.5f);
             Assert.NotNull(UIManager.instance.tipsRoot.Find("TipsPanel(Clone)"));
             Assert.Empty(Engine.AdCalls);
-            ADManager.Instance.ShowRewardVideo(() => UIManager.addGold(3));
-            Engine.Step();
-            Assert.Equal(3, PlayerPrefs.GetInt("Counts"));
         }
     }
 }

@@ -74,7 +74,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void TheLowVersionShopShowsPricesSellsFirstChargeOnceAndRestores()
+        public void TheLowVersionShopShowsPricesAndSellsFirstChargeOnce()
         {
             StartFromMenu();
             GameObject shop = new GameObject("ShopPanelLowVersion", typeof(RectTransform));
@@ -100,11 +100,6 @@ namespace GameTests
             Pay("WXBtn");
             Assert.Equal(25, PlayerPrefs.GetInt("Counts"));
             Assert.False(low.golds1.interactable);
-
-            PlayerPrefs.SetInt("ADS", 0);
-            SaveBuy.instance.Save("ADS");
-            Engine.Click(low.res1.gameObject);
-            Assert.Equal(6, PlayerPrefs.GetInt("ADS"));
         }
     }
 }

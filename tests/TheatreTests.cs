@@ -18,12 +18,17 @@ namespace GameTests
         public void TheStageTurnsWhileATurnButtonIsHeld()
         {
             StartGameScene();
-            Steps.AddStep("TheatreBallPutttt");
             A1TheatreRoundGame stage = InRoom("Stage", typeof(A1TheatreRoundGame)).GetComponent<A1TheatreRoundGame>();
             stage.turnToLeft = InRoom("Left", typeof(BoxCollider2D)).transform;
             stage.turnToLeft.position = new Vector3(-2, 0, 0);
             stage.turnToLeft.gameObject.layer = LayerMask.NameToLayer("Clickable");
             Engine.Step();
+            Engine.Press(Px(-2, 0));
+            Engine.Run(1f);
+            Engine.Release();
+            Engine.Run(0.1f);
+            Assert.Equal(0f, stage.transform.eulerAngles.z);
+            Steps.AddStep("TheatreBallPutttt");
             Engine.Press(Px(-2, 0));
             Engine.Run(1f);
             Engine.Release();
