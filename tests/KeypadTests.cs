@@ -9,22 +9,29 @@ namespace GameTests
 {
     public class KeypadTests : EngineTest
     {
-        [Fact]
-        public void ClickingTheKeysInOrderSolvesIt()
+        // A keypad in the room with a key for each digit 1 to count, opening a door on its code.
+        private static InputDoor Keypad(string code, int count)
         {
             StartGameScene();
             GameObject door = InRoom("Door");
             door.SetActive(false);
             InputDoor pad = InRoom("Keypad", typeof(InputDoor)).GetComponent<InputDoor>();
-            pad.correctText = "312";
+            pad.correctText = code;
             pad.openObjs.Add(door);
-            for (int i = 1; i <= 3; i++)
+            for (int i = 1; i <= count; i++)
             {
                 GameObject key = InRoom("Key" + i, typeof(SpriteRenderer), typeof(BoxCollider2D));
-                key.transform.position = new Vector3(i * 1.5f - 3f, 0, 0);
+                key.transform.position = new Vector3(i * 2f - 3f, 0, 0);
                 pad.keys.Add(key);
                 pad.inputText.Add(i.ToString());
             }
+            return pad;
+        }
+        [Fact]
+        public void ClickingTheKeysInOrderSolvesIt()
+        {
+            InputDoor pad = Keypad("312", 3);
+            GameObject door = pad.openObjs[0];
             Engine.Step();
             ClickAt(pad.keys[2]);
             ClickAt(pad.keys[0]);
@@ -36,23 +43,12 @@ namespace GameTests
         [Fact]
         public void ClearEmptiesTheInputKeysTypeOnceAndMissingStepsResetIt()
         {
-            StartGameScene();
-            GameObject door = InRoom("Door");
-            door.SetActive(false);
-            InputDoor pad = InRoom("Keypad", typeof(InputDoor)).GetComponent<InputDoor>();
-            pad.correctText = "12";
+            InputDoor pad = Keypad("12", 2);
+            GameObject door = pad.openObjs[0];
             pad.canRepeat = false;
             pad.stepsNeed.Add("Power");
-            pad.openObjs.Add(door);
             pad.showNowText = InRoom("Shown", typeof(Text)).GetComponent<Text>();
             pad.clearButton = InRoom("Clear", typeof(Image), typeof(Button)).GetComponent<Button>();
-            for (int i = 1; i <= 2; i++)
-            {
-                GameObject key = InRoom("Key" + i, typeof(SpriteRenderer), typeof(BoxCollider2D));
-                key.transform.position = new Vector3(i * 2f - 3f, 0, 0);
-                pad.keys.Add(key);
-                pad.inputText.Add(i.ToString());
-            }
             Engine.Step();
             ClickAt(pad.keys[0]);
             ClickAt(pad.keys[0]);

@@ -7,16 +7,16 @@ namespace GameTests
 {
     public class PictureLockTests : EngineTest
     {
-        [Fact]
-        public void ClickingThePicturesToTheKeySolvesIt()
+        // A picture lock in the room with two pictures to turn, opening a door on its key.
+        private static PictureKeyDoor Lock(string key, int pictures)
         {
             StartGameScene();
             GameObject door = InRoom("Door");
             door.SetActive(false);
             PictureKeyDoor lockDoor = InRoom("PictureLock", typeof(PictureKeyDoor)).GetComponent<PictureKeyDoor>();
-            lockDoor.CorrectKey = "21";
+            lockDoor.CorrectKey = key;
             lockDoor.openObjs.Add(door);
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < pictures; i++)
             {
                 lockDoor.pictures.Add(new Sprite());
             }
@@ -27,6 +27,13 @@ namespace GameTests
                 lockDoor.changeTars.Add(pic);
                 lockDoor.picStartNums.Add(0);
             }
+            return lockDoor;
+        }
+        [Fact]
+        public void ClickingThePicturesToTheKeySolvesIt()
+        {
+            PictureKeyDoor lockDoor = Lock("21", 3);
+            GameObject door = lockDoor.openObjs[0];
             Engine.Step();
             ClickAt(lockDoor.changeTars[0]);
             ClickAt(lockDoor.changeTars[0]);
@@ -39,22 +46,9 @@ namespace GameTests
         [Fact]
         public void WithASwitchOnlyTheSwitchChecksTheFirstCheckCountsPictures()
         {
-            StartGameScene();
-            GameObject door = InRoom("Door");
-            door.SetActive(false);
-            PictureKeyDoor lockDoor = InRoom("PictureLock", typeof(PictureKeyDoor)).GetComponent<PictureKeyDoor>();
-            lockDoor.CorrectKey = "19";
+            PictureKeyDoor lockDoor = Lock("19", 2);
+            GameObject door = lockDoor.openObjs[0];
             lockDoor.checkCounts = 1;
-            lockDoor.openObjs.Add(door);
-            lockDoor.pictures.Add(new Sprite());
-            lockDoor.pictures.Add(new Sprite());
-            for (int i = 0; i < 2; i++)
-            {
-                GameObject pic = InRoom("Pic" + i, typeof(SpriteRenderer), typeof(BoxCollider2D));
-                pic.transform.position = new Vector3(i * 2, 0, 0);
-                lockDoor.changeTars.Add(pic);
-                lockDoor.picStartNums.Add(0);
-            }
             lockDoor.btnSwitch = InRoom("Lever", typeof(BoxCollider2D));
             lockDoor.btnSwitch.transform.position = new Vector3(-2, 0, 0);
             lockDoor.btnSwitch.layer = LayerMask.NameToLayer("Clickable");
