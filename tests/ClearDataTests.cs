@@ -5,7 +5,8 @@ using Xunit;
 
 namespace GameTests
 {
-    // J26: the menu's clear data keeps gold and purchases and forgets steps, rooms and hunter flags.
+    // J26: the menu's clear data keeps gold and purchases, also at a later clear, and forgets steps,
+    // rooms and hunter flags.
     public class ClearDataTests : EngineTest
     {
         [Fact]
@@ -28,6 +29,14 @@ namespace GameTests
             Assert.Equal("", PlayerPrefs.GetString("SaveScene") + PlayerPrefs.GetString("GameSaveData0"));
             Assert.False(Steps.CheckStep("DoorOpen"));
             Assert.False(HunterComming.isUnder);
+
+            // A new start and a second clear keep the purchases too.
+            NewStart();
+            StartMenuScene();
+            Engine.Click(GameObject.Find("/Canvas/Panel/ReStart"));
+            Engine.Step();
+            Engine.Click(GameObject.Find("/Canvas/Panel/ClearDataPanel(Clone)/Yes"));
+            Assert.Equal(6, PlayerPrefs.GetInt("ADS"));
         }
     }
 }

@@ -52,6 +52,7 @@ namespace GameTests
             GameInformation.switchOpen = false;
             GetMoreGameInfo.urls = null;
             GetMoreGameInfo.requestFinish = false;
+            ShopPanelLowVersion.Instance = null;
         }
 
         // GameScene as the game loads it, run for its first frame, with its first room registered.

@@ -5,7 +5,8 @@ using UnityEngine.SceneManagement;
 namespace GameTests
 {
     // The game as a player starts it, MenuScene (with the kept purchase, bought-items, sound and
-    // game-information managers) and then GameScene; and the shop's and the pay panel's buttons.
+    // game-information managers) and then GameScene; and the shop's and the pay panel's buttons,
+    // the pay panel on the scene's /Canvas/Panel.
     public abstract class MenuStartTest : EngineTest
     {
         protected void StartFromMenu()
@@ -25,7 +26,7 @@ namespace GameTests
 
         protected static Transform PayPanel()
         {
-            return UIManager.instance.totalPanel.Find("WX_ZFB_payPanel(Clone)");
+            return GameObject.Find("/Canvas/Panel/WX_ZFB_payPanel(Clone)")?.transform;
         }
 
         // Clicks a button of the pay panel (WXBtn, ZFBBtn, closeBtn) and runs until the answer is in.

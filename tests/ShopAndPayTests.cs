@@ -52,13 +52,24 @@ namespace GameTests
         }
 
         [Fact]
+        public void TheMenusBuyADOpensThePayPanelOnTheMenuAndUnpaidLeavesTheAds()
+        {
+            StartMenuScene();
+            Engine.Click(GameObject.Find("/Canvas/Panel/BuyAD"));
+            Assert.Equal("购买信息：去除游戏内广告 1 元", PayPanel().Find("root/tt").GetComponent<Text>().text);
+            Pay("WXBtn");
+            Assert.Equal(0, PlayerPrefs.GetInt("ADS"));
+            Assert.Null(Spinner());
+        }
+
+        [Fact]
         public void PaidOrdersGrantLevelTipsAllTipsAndNoAds()
         {
             StartFromMenu();
             PayActivity.payer = (product, price) => true;
-            ClickInShop("GetOtherTips");
+            ClickInShop("GetLevelTips");
             Pay("ZFBBtn");
-            Assert.Equal(40, PlayerPrefs.GetInt("Counts"));
+            Assert.Equal((25, "X25"), (PlayerPrefs.GetInt("Counts"), UIManager.instance.goldCountText.GetComponent<Text>().text));
             ClickInShop("GetAllTips");
             Pay("ZFBBtn");
             PurchaseManager.BuyAD();

@@ -138,7 +138,7 @@ public class ShopPanelLowVersion : MonoBehaviour {
 
     public static void ShouChongM()
     {
-        if (PlayerPrefs.GetString("FirstCharge") == "buy")
+        if (PlayerPrefs.GetString("FirstCharge") == "buy" && Instance)
         {
             Instance.golds1.interactable = false;
         }

@@ -36,6 +36,7 @@ namespace GameFrame
         void Clear()
         {
             int counts = PlayerPrefs.GetInt("Counts");
+            string saveBuy = PlayerPrefs.GetString("SaveBuy");
             PlayerPrefs.DeleteAll();
 
             string[] buys = SaveBuy.instance.GetBuys();
@@ -50,6 +51,7 @@ namespace GameFrame
             HunterComming.ironDoor = false;
 
             PlayerPrefs.SetInt("Counts", counts);
+            PlayerPrefs.SetString("SaveBuy", saveBuy);
             Destroy(gameObject);
         }
     }

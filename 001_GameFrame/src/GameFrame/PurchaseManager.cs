@@ -416,7 +416,7 @@ namespace GameFrame
         public void InitPurchase(string productID)
         {
             GameObject paypanel = Instantiate(Resources.Load<GameObject>("WX_ZFB_payPanel")
-                , UIManager.instance.totalPanel, false);
+                , UIManager.instance ? UIManager.instance.totalPanel : GameObject.Find("/Canvas/Panel").transform, false);
             paypanel.GetComponent<WX_ZFB_payPanel>().SetpayItem(productID);
         }
     }
