@@ -236,13 +236,34 @@ namespace Example
             return room;
         }
 
-        // MenuScene: the kept managers (sound, purchases, game information), those of the menu (more
-        // games, bought items, tips) and the menu's buttons.
+        // A sound, blank: the game's sounds and music are art this project does not hold.
+        public static AudioClip Clip(string name)
+        {
+            return new AudioClip { name = name };
+        }
+
+        // MenuScene: the kept managers (sound, with its sounds and music, purchases, game information),
+        // those of the menu (more games, bought items, tips) and the menu's buttons.
         public static void MenuScene()
         {
             GameObject sound = Root("SoundsManager");
             SoundsManager sounds = sound.AddComponent<SoundsManager>();
             sounds.audiosource = sound.AddComponent<AudioSource>();
+            sounds.audiosource.clip = Clip("BGMusic");
+            sounds.audiosource.loop = true;
+            sounds.Pick = Clip("Pick");
+            sounds.LoadPanel = Clip("LoadPanel");
+            sounds.Put = Clip("Put");
+            sounds.KeySound = Clip("KeySound");
+            sounds.InvokeTool = Clip("InvokeTool");
+            sounds.OpenTool = Clip("OpenTool");
+            sounds.Back = Clip("Back");
+            sounds.puzzleSolve = Clip("PuzzleSolve");
+            sounds.RealOpenDoor = Clip("RealOpenDoor");
+            sounds.Congratulations = Clip("Congratulations");
+            sounds.Bubble = Clip("Bubble");
+            sounds.magic = Clip("Magic");
+            sounds.speaking = Clip("Speaking");
             GameObject info = Root("GameInformation");
             GameInformation information = info.AddComponent<GameInformation>();
             information.switchID = "001";
@@ -284,8 +305,9 @@ namespace Example
             canvas.SetActive(true);
         }
 
-        // GameScene: the camera, the room roots with GameController and GameSave, and the UI that
-        // UIManager's fields name.
+        // GameScene: the camera, the sparks shown where the screen is tapped, the room roots with
+        // GameController, GameSave and the rooms' "Directional light", the UI that UIManager's fields
+        // name, and the hunter chase's slider, eye and flash.
         public static void GameScene()
         {
             GameObject camera = Root("Main Camera");
@@ -294,12 +316,19 @@ namespace Example
             camera.AddComponent<CameraSizeAdjust>();
             camera.transform.position = new Vector3(0, 0, -10);
 
+            GameObject tap = Root("TapToShowP");
+            TapToShowP sparks = tap.AddComponent<TapToShowP>();
+            sparks.ps = Engine.NewPrefab("Sparks");
+            sparks.ps.AddComponent<ParticleSystem>();
+            sparks.mainC = camera.GetComponent<Camera>();
+
             GameObject game = Root("GameController");
             GameController controller = game.AddComponent<GameController>();
             controller.cam = camera.GetComponent<Camera>();
             controller.contentRoot = Add("Content", game.transform).transform;
             controller.mainRoot = Add("Main", controller.contentRoot).transform;
             controller.secondaryRoot = Add("Secondary", controller.contentRoot).transform;
+            Add("Directional light", controller.contentRoot);
             game.AddComponent<GameSave>();
             game.AddComponent<SaveBuy>();
 
@@ -331,7 +360,11 @@ namespace Example
             ui.goldCreateButton = AddButton("Gold", ui.optionsContent);
             ui.backToMenuButton = AddButton("BackToMenu", ui.optionsContent);
             ui.moreGameButton = AddButton("MoreGame", ui.optionsContent);
-            AddButton("Sound", ui.optionsContent).gameObject.AddComponent<SoundSet>();
+            Button soundButton = AddButton("Sound", ui.optionsContent);
+            SoundSet soundSet = soundButton.gameObject.AddComponent<SoundSet>();
+            soundSet.noSoundSprite = new Sprite { name = "NoSound" };
+            soundSet.hasSoundSprite = new Sprite { name = "HasSound" };
+            soundButton.onClick.AddListener(soundSet.SetSound);
             ui.goldCountText = AddText("GoldCount", panel).transform;
             ui.tipsButton = AddButton("TipsButton", panel);
             ui.unityADButton = AddButton("UnityADButton", panel);
@@ -340,11 +373,20 @@ namespace Example
             panel.gameObject.AddComponent<adBtnControl>();
             ui.backToMain = AddButton("BackToMain", panel);
             ui.backToMain.gameObject.SetActive(false);
+            HunterComming hunter = Add("HunterComming", panel, typeof(HunterComming)).GetComponent<HunterComming>();
+            hunter.hunttingSlider = Add("Slider", hunter.transform, typeof(Slider)).GetComponent<Slider>();
+            hunter.hunttingSlider.maxValue = 12;
+            hunter.hunttingSlider.gameObject.SetActive(false);
+            hunter.eye = Add("Eye", hunter.transform, typeof(Image));
+            hunter.eye.SetActive(false);
+            hunter.tFShowJustOnce = Add("Flash", hunter.transform, typeof(Image));
+            hunter.tFShowJustOnce.SetActive(false);
             ui.choosingToolSprite = Resources.Load<Sprite>("UIRes/ChoosingTool");
             ui.screenBlack = Add("ScreenBlack", panel, typeof(Image), typeof(ScreenBlack));
             ui.screenBlack.SetActive(false);
 
             camera.SetActive(true);
+            tap.SetActive(true);
             game.SetActive(true);
             canvas.SetActive(true);
         }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using GameFrame;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,7 +10,9 @@ namespace GameTests
         [Fact]
         public void AClickChoosesAToolAndShowsItsNameASecondDropsIt()
         {
-            ReadXml.tipsAll = new Dictionary<string, string> { { "1Key中国", "钥匙" } };
+            // The tips table, read as MenuScene's ReadXml reads it.
+            new GameObject("ReadXml").AddComponent<ReadXml>();
+            Engine.Step();
             Transform grid = UIManager.InitTool("Key", 1);
             Image image = grid.GetComponent<Image>();
             Engine.Click(grid.gameObject);

@@ -43,13 +43,8 @@ namespace GameTests
         public void ATapShowsParticlesAtThePointerForTwoSeconds()
         {
             StartGameScene();
-            GameObject sparks = Engine.NewPrefab("Sparks");
-            sparks.AddComponent<ParticleSystem>();
-            TapToShowP tap = InRoom("Tap", typeof(TapToShowP)).GetComponent<TapToShowP>();
-            tap.transform.position = new Vector3(1, 2, 0);
-            tap.ps = sparks;
-            tap.mainC = Camera.main;
-            ClickAt(tap.gameObject);
+            Engine.Press(Camera.main.WorldToScreenPoint(new Vector3(1, 2, 0)));
+            Engine.Step();
             Transform shown = GameController.gameController.contentRoot.Find("Sparks(Clone)");
             Assert.True(Vector3.Distance(new Vector3(1, 2, 0), shown.position) < 1e-3f);
             Assert.Equal(3, shown.GetComponent<ParticleSystem>().emitted);

@@ -1,6 +1,5 @@
 using GameFrame;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace GameTests
@@ -13,8 +12,7 @@ namespace GameTests
             HunterComming.ironDoor = false;
         }
 
-        // The chase's rooms, each with the hunter's animator, GG with its way back; the chase's
-        // slider (0..12, as the inspector sets it), eye and flash on the canvas.
+        // The chase's rooms, each with the hunter's animator, GG with its way back; GameScene's chase.
         private static HunterComming Chase()
         {
             foreach (string path in new[] { "A2/GG", "A2/A2UnderGround1", "A2/HidingInDrawer", "A3/A3Down3" })
@@ -22,16 +20,7 @@ namespace GameTests
                 Add<SetAnimaPara>("Hunter", Room(path).transform).gameObject.AddComponent<Animator>();
             }
             Add<GGBackToWhere>("Back", Resources.Load<GameObject>("A2/GG").transform);
-            HunterComming hunter = Add<HunterComming>("Chase", UI.totalPanel, h =>
-            {
-                h.hunttingSlider = Obj("Slider", h.transform, false).AddComponent<Slider>();
-                h.hunttingSlider.maxValue = 12;
-                h.eye = Obj("Eye", h.transform, false);
-                h.tFShowJustOnce = Obj("Flash", h.transform, false);
-                h.tFShowJustOnce.AddComponent<Image>();
-            });
-            Engine.Step();
-            return hunter;
+            return HunterComming.Instance;
         }
 
         private static bool Flag(string room, string name)

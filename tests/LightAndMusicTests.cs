@@ -5,25 +5,14 @@ using Xunit;
 
 namespace GameTests
 {
-    // J22 lights and music of rooms.
-    public class LightAndMusicTests : EngineTest
+    // J22 lights and music of rooms, the music that of the menu's SoundsManager.
+    public class LightAndMusicTests : MenuStartTest
     {
-        private static SoundsManager Sounds(AudioClip music)
-        {
-            GameObject go = new GameObject("SoundsManager");
-            SoundsManager sounds = go.AddComponent<SoundsManager>();
-            sounds.audiosource = go.AddComponent<AudioSource>();
-            sounds.audiosource.clip = music;
-            Engine.Step();
-            return sounds;
-        }
-
         [Fact]
         public void LightsFollowTheSavedLightAndTheTestRoomState()
         {
             StartGameScene();
-            GameObject sun = new GameObject("Directional light");
-            sun.transform.SetParent(GameController.gameController.contentRoot, false);
+            GameObject sun = GameController.gameController.contentRoot.Find("Directional light").gameObject;
             PlayerPrefs.SetInt("Directional light", 6);
             GameObject pub = InRoom("BeerPub", typeof(BeerPubCloseLight));
             Assert.False(sun.activeSelf);
@@ -56,9 +45,9 @@ namespace GameTests
         [Fact]
         public void RoomsChangeAndPauseTheMusic()
         {
-            StartGameScene();
-            AudioClip menuMusic = new AudioClip { name = "bg" };
-            SoundsManager sounds = Sounds(menuMusic);
+            StartFromMenu();
+            SoundsManager sounds = SoundsManager.instance;
+            AudioClip menuMusic = sounds.audiosource.clip;
             AudioClip final = new AudioClip { name = "final" };
             GameObject room = InRoom("Final");
             room.SetActive(false);

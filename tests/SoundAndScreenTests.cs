@@ -1,46 +1,36 @@
+using System.Linq;
 using GameFrame;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
 namespace GameTests
 {
     // J30 sound, J32 the camera fit, J33 the redirect panel.
-    public class SoundAndScreenTests : EngineTest
+    public class SoundAndScreenTests : MenuStartTest
     {
-        private static SoundsManager Sounds(string name)
-        {
-            GameObject go = new GameObject(name);
-            SoundsManager sounds = go.AddComponent<SoundsManager>();
-            sounds.audiosource = go.AddComponent<AudioSource>();
-            sounds.Pick = new AudioClip { name = "pick" };
-            return sounds;
-        }
-
         [Fact]
         public void OneKeptSoundsManagerPlaysAndTheSoundButtonMutesEverySource()
         {
-            SoundsManager first = Sounds("SoundsManager");
-            Engine.Step();
-            SoundsManager second = Sounds("SoundsManager");
-            Engine.Step();
-            Assert.True(second == null);
-            Assert.Same(first, SoundsManager.instance);
-            SoundsManager.PlaySound_Pick();
-            Assert.Contains(first.Pick, first.audiosource.played);
-
-            Image button = new GameObject("Sound", typeof(Image)).GetComponent<Image>();
-            SoundSet set = button.gameObject.AddComponent<SoundSet>();
-            set.noSoundSprite = new Sprite();
-            set.hasSoundSprite = new Sprite();
-            set.SetSound();
+            StartFromMenu();
+            SoundsManager first = SoundsManager.instance;
+            Image button = UIManager.instance.optionsContent.Find("Sound").GetComponent<Image>();
+            SoundSet set = button.GetComponent<SoundSet>();
+            Engine.Click(button.gameObject);
             Assert.Equal(0f, first.gameSound);
             Assert.Equal(0f, first.audiosource.volume);
             Assert.Same(set.noSoundSprite, button.sprite);
-            set.SetSound();
+            Engine.Click(button.gameObject);
             Assert.Equal(1f, first.gameSound);
             Assert.Equal(1f, first.audiosource.volume);
             Assert.Same(set.hasSoundSprite, button.sprite);
+
+            SceneManager.LoadScene("MenuScene");
+            Engine.Run(0.1f);
+            Assert.Same(first.gameObject, Assert.Single(Engine.SceneObjects(false), g => g.GetComponent<SoundsManager>() != null));
+            Engine.Click(GameObject.Find("/Canvas/Panel/AboutUs"));
+            Assert.Equal("Bubble", first.audiosource.played.Last().name);
         }
 
         [Fact]
