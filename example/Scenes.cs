@@ -237,7 +237,7 @@ namespace Example
         }
 
         // A sound, blank: the game's sounds and music are art this project does not hold.
-        public static AudioClip Clip(string name)
+        private static AudioClip Clip(string name)
         {
             return new AudioClip { name = name };
         }

@@ -9,6 +9,14 @@ namespace GameTests
     // rooms and hunter flags.
     public class ClearDataTests : EngineTest
     {
+        // The menu's ReStart button, then Yes in its clear-data panel.
+        private static void ClearDataFromTheMenu()
+        {
+            Engine.Click(GameObject.Find("/Canvas/Panel/ReStart"));
+            Engine.Step();
+            Engine.Click(GameObject.Find("/Canvas/Panel/ClearDataPanel(Clone)/Yes"));
+        }
+
         [Fact]
         public void ClearingKeepsGoldAndPurchasesAndForgetsTheGame()
         {
@@ -22,9 +30,7 @@ namespace GameTests
             SceneManager.LoadScene("MenuScene");
             Engine.Run(0.1f);
 
-            Engine.Click(GameObject.Find("/Canvas/Panel/ReStart"));
-            Engine.Step();
-            Engine.Click(GameObject.Find("/Canvas/Panel/ClearDataPanel(Clone)/Yes"));
+            ClearDataFromTheMenu();
             Assert.Equal((12, 6), (PlayerPrefs.GetInt("Counts"), PlayerPrefs.GetInt("ADS")));
             Assert.Equal("", PlayerPrefs.GetString("SaveScene") + PlayerPrefs.GetString("GameSaveData0"));
             Assert.False(Steps.CheckStep("DoorOpen"));
@@ -33,9 +39,7 @@ namespace GameTests
             // A new start and a second clear keep the purchases too.
             NewStart();
             StartMenuScene();
-            Engine.Click(GameObject.Find("/Canvas/Panel/ReStart"));
-            Engine.Step();
-            Engine.Click(GameObject.Find("/Canvas/Panel/ClearDataPanel(Clone)/Yes"));
+            ClearDataFromTheMenu();
             Assert.Equal(6, PlayerPrefs.GetInt("ADS"));
         }
     }
