@@ -37,6 +37,9 @@ namespace GameTests
             Drag(0.7f, 0.7f);
             Drag(0, 1);
             Assert.False(door.activeSelf);
+            // A release past the last angle counts as a miss, and the dial turns back.
+            Drag(0, 1);
+            Assert.Equal(0f, dial.transform.eulerAngles.z);
             dial.SetActive(false);
             dial.SetActive(true);
             Drag(0, 1);

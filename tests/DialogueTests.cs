@@ -59,6 +59,7 @@ namespace GameTests
             Engine.Run(0.2f);
             Assert.Null(Shown());
             Assert.False(man.GetComponent<Collider2D>().enabled);
+            Assert.Equal(1, cracker.useTimes);
         }
 
         [Fact]

@@ -32,12 +32,21 @@ namespace GameTests
         {
             InputDoor pad = Keypad("312", 3);
             GameObject door = pad.openObjs[0];
+            pad.rawColor = true;
+            pad.keys[0].GetComponent<SpriteRenderer>().color = Color.red;
             Engine.Step();
+            // A wrong entry, once as long as the code, starts over at the next key.
+            for (int i = 0; i < 3; i++)
+            {
+                ClickAt(pad.keys[0]);
+            }
             ClickAt(pad.keys[2]);
             ClickAt(pad.keys[0]);
             Assert.False(door.activeSelf);
             ClickAt(pad.keys[1]);
             Assert.True(door.activeSelf);
+            Engine.Run(0.2f);
+            Assert.Equal(Color.red, pad.keys[0].GetComponent<SpriteRenderer>().color);
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace GameTests
         {
             UIManager.ShowShopPanel();
             Engine.Run(0.5f);
-            Engine.Click(UIManager.instance.tipsRoot.Find("ShopPanel(Clone)/" + button).gameObject);
+            Engine.Click(UIManager.instance.shopRoot.Find("ShopPanel(Clone)/" + button).gameObject);
         }
 
         protected static Transform PayPanel()

@@ -57,7 +57,12 @@ namespace GameTests
             // The header of a 64 x 32 PNG.
             Server.Answer("/more_games_room/2.PNG", new byte[] { 0x89, 0x50, 0x4E, 0x47, 13, 10, 26, 10, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 32 });
             StartMenuScene();
+            // A panel opened before the request has ended shows the games once it has.
+            GameObject early = Object.Instantiate(Resources.Load<GameObject>("UIRes/MoreGamePanel"));
             Engine.Run(0.1f);
+            Assert.Single(early.GetComponent<CreateMoreGameInfo>().content.GetComponentsInChildren<Button>());
+            Object.Destroy(early);
+            Engine.Step();
             CreateMoreGameInfo panel = Object.FindObjectOfType<CreateMoreGameInfo>();
             Button game = Assert.Single(panel.content.GetComponentsInChildren<Button>());
             Assert.Equal((64f, 32f), (game.GetComponent<Image>().sprite.rect.width, game.GetComponent<Image>().sprite.rect.height));

@@ -34,7 +34,9 @@ namespace GameTests
             Tap(door.gos[0]);
             Assert.Equal(90f, door.gos[0].transform.eulerAngles.z, 3);
             Assert.NotEqual("Solved", PlayerPrefs.GetString("Tiles"));
-            Tap(door.gos[1]);
+            // A second tap before the first turn has ended still turns a full step.
+            door.gos[1].GetComponent<ClickToRotate>().PressDown(Vector3.zero);
+            Engine.Step();
             Tap(door.gos[1]);
             Assert.Equal("Solved", PlayerPrefs.GetString("Tiles"));
             Assert.True(Steps.CheckStep("TilesRight"));

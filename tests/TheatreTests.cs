@@ -55,6 +55,16 @@ namespace GameTests
             Assert.InRange(gears[1].transform.eulerAngles.z, 309.5f, 310.5f);
             Assert.InRange(gears[2].transform.eulerAngles.z, 49.5f, 50.5f);
             Assert.Equal(0f, gears[3].transform.eulerAngles.z);
+
+            // The middle gear taken out, the last one stops; a gear set beside it alone then stays still.
+            gears[1].gameObject.SetActive(false);
+            Engine.Run(0.2f);
+            float last = gears[2].transform.eulerAngles.z;
+            Engine.Run(0.2f);
+            Assert.Equal(last, gears[2].transform.eulerAngles.z);
+            gears[3].transform.position = new Vector3(5.7f, 0, 0);
+            Engine.Run(0.2f);
+            Assert.Equal(0f, gears[3].transform.eulerAngles.z);
         }
 
         [Fact]

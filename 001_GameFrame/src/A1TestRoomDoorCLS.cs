@@ -40,6 +40,7 @@ public class A1TestRoomDoorCLS : MonoBehaviour {
         {
             return;
         }
+        System.Array.Clear(result, 0, result.Length);
         circle.OverlapCollider(cf,result);
 
         CircleCollider2D nb = null;
@@ -59,6 +60,7 @@ public class A1TestRoomDoorCLS : MonoBehaviour {
 
         if (nb == null)
         {
+            rotating = 0;
             return;
         }
 

@@ -103,6 +103,7 @@ public class A2UD3M1 : MonoBehaviour
         }
         else
         {
+            sr.DOKill();
             sr.color = Color.grey;
         }
     }

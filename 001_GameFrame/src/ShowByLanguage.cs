@@ -25,15 +25,24 @@ public class ShowByLanguage : MonoBehaviour {
 
         if (sl == SystemLanguage.Chinese || sl == SystemLanguage.ChineseSimplified || sl == SystemLanguage.ChineseTraditional)
         {
-            chinese.SetActive(true);
+            if (chinese != null)
+            {
+                chinese.SetActive(true);
+            }
         }
         else if (sl == SystemLanguage.Japanese)
         {
-            japanese.SetActive(true);
+            if (japanese != null)
+            {
+                japanese.SetActive(true);
+            }
         }
         else
         {
-            english.SetActive(true);
+            if (english != null)
+            {
+                english.SetActive(true);
+            }
         }
 	}
 }

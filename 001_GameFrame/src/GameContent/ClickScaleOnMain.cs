@@ -79,9 +79,9 @@ namespace GameContent
             showTar.gameObject.SetActive(true);
             if (scaleTar!=null)
             {
+                scaleTar.DOKill();
                 Vector3 localRawPos = scaleTar.localPosition;
                 scaleTar.position = transform.position;
-                scaleTar.DOKill();
                 scaleTar.localScale = Vector3.zero;
                 scaleTar.DOLocalMove(localRawPos, 0.3f);
                 scaleTar.DOScale(1f, 0.3f).OnKill(delegate () {

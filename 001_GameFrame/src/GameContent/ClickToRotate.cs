@@ -36,7 +36,8 @@ namespace GameContent
             }
             // The target is the current z plus angle, so a 90 turn from 270 aims for 360. OnKill
             // runs when the tween ends, so the parent reads the settled angle rather than a
-            // partial one.
+            // partial one. A turn still running is completed first, so the tile stays on its steps.
+            transform.DOKill(true);
             transform.DORotate(new Vector3(0, 0, transform.rotation.eulerAngles.z + angle), 0.1f).OnKill(() =>
             {
                 if (parent != null)

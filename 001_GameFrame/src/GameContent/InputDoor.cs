@@ -43,7 +43,7 @@ namespace GameContent
                     Debug.Log("InputText.Count Out Of Rang!!!!!");
                     return;
                 }
-                Image m_Image = keys[i].GetComponent<Image>();
+                SpriteRenderer m_Image = keys[i].GetComponent<SpriteRenderer>();
                 if (rawColor)
                 {
                     normalColor = m_Image.color;
@@ -61,6 +61,10 @@ namespace GameContent
 
         public void InputAKey(string str)
         {
+            if (nowKey.Length >= maxInputLength)
+            {
+                nowKey = string.Empty;
+            }
             nowKey += str;
             if (showNowText != null)
             {

@@ -51,6 +51,10 @@ namespace GameContent
             NowKey = string.Empty;
             for (int i = 0; i < Keys.Count; i++)
             {
+                if (Keys[i] == null)
+                {
+                    continue;
+                }
                 NowKey += Keys[i].GetComponent<Text>().text;
             }
             if (checkKeyButton == null)
@@ -64,7 +68,6 @@ namespace GameContent
         {
             if (NowKey == CorrectKey)
             {
-                SoundsManager.PlaySound_OpenDoor();
                 if (stepsNeed.Count > 0)
                 {
                     foreach (string str in stepsNeed)
@@ -75,11 +78,16 @@ namespace GameContent
                         }
                     }
                 }
+                SoundsManager.PlaySound_OpenDoor();
 
                 if (!finishContinue)//如果结束后不能在输入
                 {
                     for (int i = 0; i < Keys.Count; i++)
                     {
+                        if (Keys[i] == null)
+                        {
+                            continue;
+                        }
                         Keys[i].GetComponent<Text>().raycastTarget = false;
                     }
                 }

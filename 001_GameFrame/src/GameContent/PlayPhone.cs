@@ -1,9 +1,9 @@
 /*
  * Drag-to-dial puzzle: pressing on a collider tagged Player starts a drag that rotates this object
- * round canZhao, and each release is scored against the next entry of correctAngles. The object
- * then tweens back to zero rotation, and input is ignored until that tween ends. Any miss sets
- * failed, which only OnEnable clears, so after a miss the object must be re-enabled before a full
- * run of correct releases can solve it.
+ * round canZhao, and each release is scored against the next entry of correctAngles (a release
+ * past the last entry is a miss). The object then tweens back to zero rotation, and input is
+ * ignored until that tween ends. Any miss sets failed, which only OnEnable clears, so after a miss
+ * the object must be re-enabled before a full run of correct releases can solve it.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -53,7 +53,7 @@ namespace GameContent
             {
                 // A release passes within 10 degrees of the target, read as a z from 0 to 360;
                 // with a target of 90, 95 passes and 105 fails.
-                if(Mathf.Abs(transform.rotation.eulerAngles.z-(correctAngles[index]))>10)
+                if(index >= correctAngles.Count || Mathf.Abs(transform.rotation.eulerAngles.z-(correctAngles[index]))>10)
                 {
                     failed = true;
                     Debug.Log("failed");

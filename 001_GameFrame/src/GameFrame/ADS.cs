@@ -36,8 +36,7 @@ namespace GameFrame
         void Start()
         {
             
-            if (instance != null||PlayerPrefs.GetInt("ADS")==6) return;
-            if (PlayerPrefs.GetInt("ADS") == 6)
+            if (instance != null || PlayerPrefs.GetInt("ADS") == 6)
             {
                 DestroyImmediate(this.gameObject);
                 return;
@@ -63,6 +62,7 @@ namespace GameFrame
 
 
             advertisement = RewardBasedVideoAd.Instance;
+            advertisement.OnAdRewarded += HandladReward;
             DontDestroyOnLoad(gameObject);
             if (this == null)
             {
@@ -240,7 +240,10 @@ namespace GameFrame
         {
             string adUnitId = interstitialID;
 
-          
+            if (interstitial != null)
+            {
+                interstitial.Destroy();
+            }
 
             // Create an interstitial.
             interstitial = new InterstitialAd(adUnitId);
@@ -317,6 +320,8 @@ namespace GameFrame
         public void HandladReward(object sender,Reward args)
         {
             print("HandleRewardBasedVideoRewarded event received");
+            PlayerPrefs.SetInt("Counts", PlayerPrefs.GetInt("Counts") + 3);
+            UIManager.UpdateGoldCount();
         }
 
 
@@ -331,8 +336,6 @@ namespace GameFrame
 
         public void HandleadLoaded(object sender, EventArgs args)
         {
-            PlayerPrefs.SetInt("Counts", PlayerPrefs.GetInt("Counts") + 3);
-            UIManager.UpdateGoldCount();
             Debug.Log("bannerLoaded");
         }
 

@@ -117,9 +117,8 @@ namespace GameFrame
                     string tmpToolName = UIManager.instance.GetCurrentToolName();
 
                     // With usingNames empty any press counts; otherwise the selected tool must be
-                    // listed, and one of its uses is spent before the once-only check.
+                    // listed, and one of its uses is spent once the dialogue is to run.
                     if (!usingNames.Contains(tmpToolName)) return;
-                    UIManager.instance.choosingTool.GetComponent<ClickOnTools>().DecreaseUseTims();
                 }
                 if (onlyOnce)
                 {
@@ -131,6 +130,7 @@ namespace GameFrame
                     }
                     PlayerPrefs.SetString(name + "dialogue", "5");
                 }
+                if (usingNames.Count > 0) UIManager.instance.choosingTool.GetComponent<ClickOnTools>().DecreaseUseTims();
                 StartCoroutine(StartDialogue());
             }
         }

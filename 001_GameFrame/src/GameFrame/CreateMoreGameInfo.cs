@@ -24,6 +24,10 @@ namespace GameFrame
                 Destroy(loading.gameObject);
                 ShowPics();
             }
+            else
+            {
+                StartCoroutine(WaitForRequest());
+            }
 
             close.onClick.AddListener(delegate () {
                 Destroy(gameObject);

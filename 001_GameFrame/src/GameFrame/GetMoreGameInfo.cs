@@ -58,7 +58,8 @@ namespace GameFrame
                 }
                 else
                 {
-                    imas.Add(Sprite.Create(ima.texture, new Rect(0, 0, ima.texture.width, ima.texture.height), Vector2.one * 0.5f));
+                    Texture2D texture = ima.texture;
+                    imas.Add(Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one * 0.5f));
                 }
 
             }

@@ -260,7 +260,7 @@ namespace GameFrame {
         /// 显示商店
         /// </summary>
         public static void ShowShopPanel() {
-            GameObject used = Instantiate(Resources.Load<GameObject>("UIRes/ShopPanel"), instance.tipsRoot, false);
+            GameObject used = Instantiate(Resources.Load<GameObject>("UIRes/ShopPanel"), instance.shopRoot, false);
             instance.shopPanel = used.transform;
             instance.ShowOption();
             ScaleToBig(used.transform);
