@@ -1,5 +1,5 @@
 /*
- * Angle-code check: each Transform in trans gets a CheckAngloeCLick, and every press on one starts
+ * Angle-code check: each Transform in trans gets a CheckAngleClick, and every press on one starts
  * Check. After 0.3 s, Check maps each piece's z angle to a code with GetNum, sums the codes and
  * calls PuzzleSolve when the sum is 33.
  */
@@ -17,7 +17,7 @@ namespace GameContent
         {
             foreach (var item in trans)
             {
-                item.gameObject.AddComponent<CheckAngloeCLick>().c = this;
+                item.gameObject.AddComponent<CheckAngleClick>().c = this;
             }
         }
         public IEnumerator Check()
@@ -64,7 +64,7 @@ namespace GameContent
             return 0;
         }
     }
-    public class CheckAngloeCLick : MonoBehaviour,IClickable
+    public class CheckAngleClick : MonoBehaviour,IClickable
     {
         public CheckAngles c;
         public void PressDown(Vector3 inputPosition)
