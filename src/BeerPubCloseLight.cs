@@ -10,6 +10,6 @@ public class BeerPubCloseLight : MonoBehaviour
     }
     private void OnDisable()
     {
-        GameController.gameController.contentRoot.Find("Directional light").gameObject.SetActive(PlayerPrefs.GetInt("Directional light") != -6);
+        GameController.gameController.contentRoot.Find("Directional light").gameObject.SetActive(PlayerPrefs.GetInt("Directional light") != (int)SaveState.hide);
     }
 }

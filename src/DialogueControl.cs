@@ -203,14 +203,14 @@ public class DialogueControl : MonoBehaviour, IPointerClickHandler
                 if (open != null)
                 {
                     open.SetActive(true);
-                    // Unless notSave is set, 6 is stored under the shown object's name and -6
-                    // under the destroyed object's name.
-                    if (!notSave) PlayerPrefs.SetInt(open.name, 6);
+                    // Unless notSave is set, the shown object's name is saved as open and the
+                    // destroyed object's name as hidden.
+                    if (!notSave) PlayerPrefs.SetInt(open.name, (int)GameFrame.SaveState.open);
                 }
                 if (close != null)
                 {
                     Destroy(close);
-                    if (!notSave) PlayerPrefs.SetInt(close.name, -6);
+                    if (!notSave) PlayerPrefs.SetInt(close.name, (int)GameFrame.SaveState.hide);
                 }
                 Destroy(this.gameObject);
                 

@@ -5,7 +5,7 @@ public class LightSetMySelf : MonoBehaviour
     // Start is called before the first frame update
 
     void Start()
-    {          gameObject.SetActive(PlayerPrefs.GetInt("Directional light") == 6);
+    {          gameObject.SetActive(PlayerPrefs.GetInt("Directional light") == (int)GameFrame.SaveState.open);
 
         
     }

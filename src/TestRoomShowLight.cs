@@ -16,8 +16,8 @@ public class TestRoomShowLight : MonoBehaviour
             black.GetComponent<SpriteRenderer>().enabled = false;
             animator.enabled = true;
             PlayerPrefs.SetString("TestRoom1LightControl", "HasLight");
-            PlayerPrefs.SetInt("StreetLights", 6);
-            PlayerPrefs.SetInt("A1TheatreGameRoomGreenLamp", 6);
+            PlayerPrefs.SetInt("StreetLights", (int)GameFrame.SaveState.open);
+            PlayerPrefs.SetInt("A1TheatreGameRoomGreenLamp", (int)GameFrame.SaveState.open);
             GameFrame.Steps.AddStep("TownPower");
         }
     }

@@ -29,7 +29,7 @@ namespace GameContent {
                 image.DOColor(tarColor, fadeTime).SetLoops(loopTime, loopType).SetEase(ease).OnKill(PuzzleSolve);
                 if (onlyOnce && collider != null) {
                     collider.enabled = false;
-                    PlayerPrefs.SetInt(name, 5);
+                    PlayerPrefs.SetInt(name, (int)SaveState.collider);
                 }
             }
         }

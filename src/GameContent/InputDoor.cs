@@ -118,7 +118,7 @@ namespace GameContent
                 foreach (GameObject key in keys)
                 {
                     key.GetComponent<Collider2D>().enabled = false;
-                    PlayerPrefs.SetInt(key.name, 5);
+                    PlayerPrefs.SetInt(key.name, (int)SaveState.collider);
                 }
             }
 

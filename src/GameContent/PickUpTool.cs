@@ -61,7 +61,7 @@ namespace GameContent
 
             gameObject.SetActive(false);
 
-            PlayerPrefs.SetInt(gameObject.name, -6);
+            PlayerPrefs.SetInt(gameObject.name, (int)SaveState.hide);
 
             GameSave.instance.SaveTools();
         }

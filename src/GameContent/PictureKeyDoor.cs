@@ -83,14 +83,14 @@ namespace GameContent
                 return;
             }
             SoundsManager.PlaySound_OpenDoor();
-            PlayerPrefs.SetInt(this.name, 5);
+            PlayerPrefs.SetInt(this.name, (int)SaveState.collider);
             foreach (GameObject go in changeTars)
             {
                 Collider2D col = go.GetComponent<Collider2D>();
                 if (col != null)
                 {
                     col.enabled = false;
-                    PlayerPrefs.SetInt(col.name, 5);
+                    PlayerPrefs.SetInt(col.name, (int)SaveState.collider);
                 }
             }
             PuzzleSolve();

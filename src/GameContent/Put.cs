@@ -52,15 +52,15 @@ namespace GameContent
             if (onlyOnce)
             {
                 GetComponent<Collider2D>().enabled = false;
-                PlayerPrefs.SetInt(name, 5);
+                PlayerPrefs.SetInt(name, (int)SaveState.collider);
 
             }
             if (saveShowsHides)
             {
-                SaveGos(firstShow,6);
-                SaveGos(firstHide, -6);
-                SaveGos(secondShow,6);
-                SaveGos(secondHide, -6);
+                SaveGos(firstShow, (int)SaveState.open);
+                SaveGos(firstHide, (int)SaveState.hide);
+                SaveGos(secondShow, (int)SaveState.open);
+                SaveGos(secondHide, (int)SaveState.hide);
             }
 
 
