@@ -30,7 +30,7 @@ public class AndroidJavaClassMgr
     {
         //初始化Activity
         this.unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        this.currentActivity = (AndroidJavaObject)unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        this.currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
     }
  
     //获取Activity窗口

@@ -12,8 +12,8 @@ public class CameraSizeAdjust : MonoBehaviour {
 
         Camera nowCamera = GetComponent<Camera>();
         nowCamera.orthographicSize = 3.2f;
-        float x = (float)Screen.width;
-        float y = (float)Screen.height;
+        float x = Screen.width;
+        float y = Screen.height;
 
         float scale = (resetSize / x) * (y / 640);
         if (scale > 1)

@@ -23,7 +23,7 @@ public class ClickStartHuntting : MonoBehaviour, GameFrame.IClickable
             return;
         if (!isUnder)
         {
-            if (!(GameFrame.Steps.CheckStep("CatchTF1")))
+            if (!GameFrame.Steps.CheckStep("CatchTF1"))
             {
                 HunterComming.StartHunt();
             }

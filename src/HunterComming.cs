@@ -60,7 +60,7 @@ public class HunterComming : MonoBehaviour
         obj.transform.localScale = Vector3.zero;
         obj.GetComponent<Image>().color = Color.black;
         obj.GetComponent<Image>().DOFade(0, 1.6f);
-        obj.transform.DOScale(2f, 0.4f).OnKill(delegate { Instance.tFShowJustOnce.gameObject.SetActive(false); }); ;     
+        obj.transform.DOScale(2f, 0.4f).OnKill(delegate { Instance.tFShowJustOnce.SetActive(false); });
 
 
     }

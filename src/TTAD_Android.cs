@@ -54,7 +54,6 @@ public class TTAD_Android : MonoBehaviour
             return;
         }
 
-        AndroidJavaObject currentActivity = AndroidJavaClassMgr.Instance.GetCurrentActivity();
         androidCall.CallStatic("showRewardAd");
     }
 
@@ -62,15 +61,13 @@ public class TTAD_Android : MonoBehaviour
     //判断是否有激励视频广告
     public static bool IsRewardAdLoadReady()
     {
-        bool b = false;
         if (Application.platform != RuntimePlatform.Android)
         {
-            return b;
+            return false;
         }
 
         // Asked afresh on every call; nothing is cached on this side.
-        b = androidCall.CallStatic<bool>("IsRewardAdReady");
-        return b;
+        return androidCall.CallStatic<bool>("IsRewardAdReady");
     }
 
     public static void LoadBannerAd()
@@ -168,45 +165,37 @@ public class TTAD_Android : MonoBehaviour
 
     public static bool IsBannerLoadReady()
     {
-        bool b = false;
         if (Application.platform != RuntimePlatform.Android)
         {
-            return b;
+            return false;
         }
-        b = androidCall.CallStatic<bool>("IsBannerLoadReady");
-        return b;
+        return androidCall.CallStatic<bool>("IsBannerLoadReady");
     }
 
     public static bool IsInterstitialLoadReady()
     {
-        bool b = false;
         if (Application.platform != RuntimePlatform.Android)
         {
-            return b;
+            return false;
         }
-        b = androidCall.CallStatic<bool>("IsInterstitialLoadReady");
-        return b;
+        return androidCall.CallStatic<bool>("IsInterstitialLoadReady");
     }
 
     public static bool IsInterstitialLoadReady2()
     {
-        bool b = false;
         if (Application.platform != RuntimePlatform.Android)
         {
-            return b;
+            return false;
         }
-        b = androidCall.CallStatic<bool>("IsInterstitialLoadReady2");
-        return b;
+        return androidCall.CallStatic<bool>("IsInterstitialLoadReady2");
     }
 
     public static bool IsCubeAdLoadReady()
     {
-        bool b = false;
         if (Application.platform != RuntimePlatform.Android)
         {
-            return b;
+            return false;
         }
-        b = androidCall.CallStatic<bool>("IsCubeAdLoadReady");
-        return b;
+        return androidCall.CallStatic<bool>("IsCubeAdLoadReady");
     }
 }

@@ -12,7 +12,7 @@ public class WX_ZFB_PayManager : MonoBehaviour {
         {
             GameObject obj = new GameObject();
             obj.name = "WX_ZFB_PayManager";
-            Instance = (obj.AddComponent(typeof(WX_ZFB_PayManager)) as WX_ZFB_PayManager);
+            Instance = obj.AddComponent<WX_ZFB_PayManager>();
            
         }
 
@@ -134,7 +134,7 @@ public class WX_ZFB_PayManager : MonoBehaviour {
         }
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
-        string reslt = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<string>("Alipay",productBoby,productID,""+price);
+        jc.GetStatic<AndroidJavaObject>("currentActivity").Call<string>("Alipay",productBoby,productID,""+price);
     }
     public void PayResult_ZFB(string info)
     {

@@ -38,7 +38,7 @@ namespace GameContent {
             }
             if (!Steps.CheckStep(stepsNeed)) return;
             for (int i = 0; i < moveTars.Count; i++) {
-                if (((moveTars[i].GetComponent<Abacus_Child>().order).ToString()) != correctOrder.Substring(i, 1)) {
+                if (moveTars[i].GetComponent<Abacus_Child>().order.ToString() != correctOrder.Substring(i, 1)) {
                     return;
                 }
             }

@@ -76,7 +76,7 @@ namespace GameContent
         //显示出要的物体
         protected void ShowTars()
         {
-            showTar.gameObject.SetActive(true);
+            showTar.SetActive(true);
             if (scaleTar!=null)
             {
                 scaleTar.DOKill();

@@ -49,7 +49,7 @@ namespace GameContent
                     normalColor = m_Image.color;
                 }
                 ClickToInput.AddClickToInput(this, inputText[i], keys[i], normalColor, choosingColor);
-                keys[i].gameObject.layer = LayerMask.NameToLayer("Clickable");
+                keys[i].layer = LayerMask.NameToLayer("Clickable");
             }
 
             if (clearButton != null)

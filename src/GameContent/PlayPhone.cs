@@ -53,7 +53,7 @@ namespace GameContent
             {
                 // A release passes within 10 degrees of the target, read as a z from 0 to 360;
                 // with a target of 90, 95 passes and 105 fails.
-                if(index >= correctAngles.Count || Mathf.Abs(transform.rotation.eulerAngles.z-(correctAngles[index]))>10)
+                if(index >= correctAngles.Count || Mathf.Abs(transform.rotation.eulerAngles.z-correctAngles[index])>10)
                 {
                     failed = true;
                     Debug.Log("failed");
@@ -80,7 +80,7 @@ namespace GameContent
 
             if(chose)
             {
-                transform.rotation = Quaternion.Euler(0, 0, (Rotation2D.CalculateAngle(Vector2.right, canZhao.position, cam.ScreenToWorldPoint(Input.mousePosition)) - rawAngle));
+                transform.rotation = Quaternion.Euler(0, 0, Rotation2D.CalculateAngle(Vector2.right, canZhao.position, cam.ScreenToWorldPoint(Input.mousePosition)) - rawAngle);
             }
         }
     }

@@ -48,7 +48,7 @@ namespace GameFrame
         {
             if (go == null)
                 return;
-            go.gameObject.SetActive(false);
+            go.SetActive(false);
             showing = false;
         }
 

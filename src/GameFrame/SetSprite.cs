@@ -9,7 +9,7 @@ namespace GameFrame
         // Use this for initialization
         void Start()
         {
-            if (spritePath != null && (spritePath != string.Empty))
+            if (spritePath != null && spritePath != string.Empty)
             {
                 Debug.Log("ss");
                 Debug.Log(Resources.Load<Sprite>(spritePath)==null);

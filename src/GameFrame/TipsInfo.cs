@@ -20,7 +20,7 @@ namespace GameFrame
 
         public string total
         {
-            get { return gameID.ToString() + page.ToString()+language; }
+            get { return gameID + page + language; }
         }
 
         public TipsInfo(string gameID, string page, string language)

@@ -388,8 +388,8 @@ namespace GameFrame {
         public static Transform InitTool(string toolName, int useTime, Vector3 position, string readName = null) {
             Transform toolInited = InitTool(toolName, useTime, readName);
             GameObject pic = toolInited.Find("ToolPic").gameObject;
-            GameObject pic2 = Instantiate(pic.gameObject, instance.totalPanel, false);
-            pic.gameObject.SetActive(false);
+            GameObject pic2 = Instantiate(pic, instance.totalPanel, false);
+            pic.SetActive(false);
             pic2.transform.position = position;
             pic2.transform.DOScale(1.6f, 0.2f).OnComplete(delegate {
                 pic2.transform.DOMove(toolInited.position, 0.4f).OnKill(delegate {
