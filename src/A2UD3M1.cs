@@ -21,9 +21,9 @@ public class A2UD3M1 : MonoBehaviour
         btn2 = transform.Find("A2UD3M1Btn2").gameObject;
         btn3 = transform.Find("A2UD3M1Btn3").gameObject;
         colorShowing = transform.Find("A2UD3M1Lamp").gameObject;
-        btn1.AddComponent<A2UD3M1Click>().p = this;
-        btn2.AddComponent<A2UD3M1Click>().p = this;
-        btn3.AddComponent<A2UD3M1Click>().p = this;
+        btn1.AddComponent<A2UD3M1Click>().parent = this;
+        btn2.AddComponent<A2UD3M1Click>().parent = this;
+        btn3.AddComponent<A2UD3M1Click>().parent = this;
         ShowColor();
     }
     public void Press(GameObject btn)
@@ -110,7 +110,7 @@ public class A2UD3M1 : MonoBehaviour
 }
 public class A2UD3M1Click : MonoBehaviour, GameFrame.IClickable
 {
-    public A2UD3M1 p;
+    public A2UD3M1 parent;
     public void PressDown(Vector3 inputPosition)
     {
 
@@ -124,6 +124,6 @@ public class A2UD3M1Click : MonoBehaviour, GameFrame.IClickable
 
     public void PressUp(Vector3 inputPosition)
     {
-        p.Press(gameObject);
+        parent.Press(gameObject);
     }
 }

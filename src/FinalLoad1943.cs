@@ -14,9 +14,9 @@ public class FinalLoad1943 : MonoBehaviour
         GameFrame.GameController.CleanMains();
         GameFrame.GameController.LoadMain("A4", "A01943").SetActive(true);
     }
-    public static void AAdd<tr>(Transform t) where tr : GameFrame.AbstractPuzzleSolved
+    public static void AAdd<T>(Transform t) where T : GameFrame.AbstractPuzzleSolved
     {
 
-        (new GameFrame.AbstractPuzzleSolved() as tr).PuzzleSolve();
+        (new GameFrame.AbstractPuzzleSolved() as T).PuzzleSolve();
     }
 }

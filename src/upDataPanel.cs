@@ -17,7 +17,7 @@ public class upDataPanel : MonoBehaviour
   private Button close_btn1;
   private Button updata_btn;
   private Transform root;
-  private Text Tatilmessage;
+  private Text titleMessage;
   private Text messageText;
 
   void Awake()
@@ -26,16 +26,16 @@ public class upDataPanel : MonoBehaviour
     root.DOScale(new Vector3(1, 1, 1), 0.4f).SetEase(Ease.OutBack);
     close_btn1 = transform.Find("root/no").GetComponent<Button>();
     updata_btn = transform.Find("root/ok").GetComponent<Button>();
-    Tatilmessage = transform.Find("root/message1").GetComponent<Text>();
+    titleMessage = transform.Find("root/message1").GetComponent<Text>();
     messageText = transform.Find("root/message").GetComponent<Text>();
     messageText.text = "当前版本：" + Application.version + " 不是最新版本";
     close_btn1.onClick.AddListener(Close);
     updata_btn.onClick.AddListener(DownLoad);
   }
 
-  public void showMessage(string tatil, string message)
+  public void showMessage(string title, string message)
   {
-    Tatilmessage.text = tatil;
+    titleMessage.text = title;
     messageText.text = message;
   }
 

@@ -17,24 +17,24 @@ namespace GameContent
         {
             foreach (var item in trans)
             {
-                item.gameObject.AddComponent<CheckAngleClick>().c = this;
+                item.gameObject.AddComponent<CheckAngleClick>().parent = this;
             }
         }
         public IEnumerator Check()
         {
             yield return new WaitForSeconds(0.3f);
-            int can = 0;
-            string st = "";
+            int sum = 0;
+            string codes = "";
             foreach (var item in trans)
             {
                 int num = GetNum(item.rotation.eulerAngles.z);
-                can += num;
-                st += "_" + num;
+                sum += num;
+                codes += "_" + num;
             }
-            Debug.Log(st + "  :  " + can);
+            Debug.Log(codes + "  :  " + sum);
             // Only the sum matters, so any order of the same codes solves it; each press re-runs
             // the check with no saved state.
-            if (can == 33)
+            if (sum == 33)
             {
                 PuzzleSolve();
             }
@@ -66,10 +66,10 @@ namespace GameContent
     }
     public class CheckAngleClick : MonoBehaviour,IClickable
     {
-        public CheckAngles c;
+        public CheckAngles parent;
         public void PressDown(Vector3 inputPosition)
         {
-            StartCoroutine(c.Check());
+            StartCoroutine(parent.Check());
         }
 
         public void Pressing(Vector3 inputPosition)

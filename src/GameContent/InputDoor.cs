@@ -135,7 +135,7 @@ namespace GameContent
     {
         InputDoor parent = null;
         string representKey;
-        Color nomalC;
+        Color normalC;
         Color choosingC;
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace GameContent
             {
                 if (parent.canRepeat)
                 {
-                    GetComponent<SpriteRenderer>().color = nomalC;
+                    GetComponent<SpriteRenderer>().color = normalC;
                 }
                 else
                 {
@@ -163,17 +163,17 @@ namespace GameContent
         }
 
 
-        public void Sets(InputDoor parent, string representKey,Color nomalC, Color choosingC)
+        public void Sets(InputDoor parent, string representKey,Color normalC, Color choosingC)
         {
             this.parent = parent;
             this.representKey = representKey;
-            this.nomalC = nomalC;
+            this.normalC = normalC;
             this.choosingC = choosingC;
         }
 
-        public static void AddClickToInput(InputDoor parent, string representKey,GameObject go, Color nomalC, Color choosingC)
+        public static void AddClickToInput(InputDoor parent, string representKey,GameObject go, Color normalC, Color choosingC)
         {
-            go.AddComponent<ClickToInput>().Sets(parent, representKey, nomalC, choosingC);
+            go.AddComponent<ClickToInput>().Sets(parent, representKey, normalC, choosingC);
         }
 
         /// <summary>

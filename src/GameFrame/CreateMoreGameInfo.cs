@@ -47,14 +47,14 @@ namespace GameFrame
             Debug.Log(GetMoreGameInfo.urls.Length);
             for (int i = 0; i < GetMoreGameInfo.urls.Length; i++)
             {
-                GameObject temp = Instantiate(moreGamePre, content, false);
-                temp.GetComponent<Image>().sprite = GetMoreGameInfo.imas[i];
-                string add = GetMoreGameInfo.urls[i];
-                add = add.Remove(add.Length - 6, 6);
-                temp.GetComponent<Button>().onClick.AddListener(delegate () {
+                GameObject gameButton = Instantiate(moreGamePre, content, false);
+                gameButton.GetComponent<Image>().sprite = GetMoreGameInfo.imas[i];
+                string url = GetMoreGameInfo.urls[i];
+                url = url.Remove(url.Length - 6, 6);
+                gameButton.GetComponent<Button>().onClick.AddListener(delegate () {
 
-                    Application.OpenURL(add);
-                    Debug.Log(add);
+                    Application.OpenURL(url);
+                    Debug.Log(url);
                 });
 
             }

@@ -6,7 +6,7 @@ namespace GameFrame
     public class DoRotate : MonoBehaviour
     {
         Transform tr;
-        DG.Tweening.Tweener c;
+        DG.Tweening.Tweener colorTween;
 
         static float endTime;
         static bool showing = false;
@@ -17,7 +17,7 @@ namespace GameFrame
         {
             tr = transform.GetChild(0);
             tr.GetComponent<UnityEngine.UI.Image>().color = Color.white;
-            c = tr.GetComponent<UnityEngine.UI.Image>().DOColor(Color.clear, 1f).SetLoops(-1);
+            colorTween = tr.GetComponent<UnityEngine.UI.Image>().DOColor(Color.clear, 1f).SetLoops(-1);
         }
 
         void Update()
@@ -54,9 +54,9 @@ namespace GameFrame
 
         void OnDisable()
         {
-            if (c != null)
+            if (colorTween != null)
             {
-                c.Kill();
+                colorTween.Kill();
             }
         }
     }

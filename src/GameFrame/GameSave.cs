@@ -109,9 +109,9 @@ namespace GameFrame
                 if (!tr.name.Contains("EmptyTool"))
                 {
                     names.Add(tr.name);
-                    ClickOnTools hh = tr.GetComponent<ClickOnTools>();
-                    times.Add(hh.useTimes);
-                    readNames.Add(hh.readName);
+                    ClickOnTools tool = tr.GetComponent<ClickOnTools>();
+                    times.Add(tool.useTimes);
+                    readNames.Add(tool.readName);
                 }
             }
 

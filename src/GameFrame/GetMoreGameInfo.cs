@@ -30,19 +30,19 @@ namespace GameFrame
                 yield break;
             }
             Debug.Log(txt.text);
-            var uu = new List<string>();
-            string[] u = txt.text.Split('\n');
-            foreach (var s in u)
+            var gameUrls = new List<string>();
+            string[] lines = txt.text.Split('\n');
+            foreach (var s in lines)
             {
                 string s2 = s.Trim();
                 if (s2.Length < 5)
                     continue;
                 if (s2.Substring(s2.Length - 3, 3) == GameInformation.gameInformation.switchID)
                     continue;
-                uu.Add(s2);
+                gameUrls.Add(s2);
             }
           
-            urls = uu.ToArray();
+            urls = gameUrls.ToArray();
             imas = new List<Sprite>();
             for (int i = 0; i < urls.Length;i++)
             {

@@ -57,10 +57,10 @@ namespace GameFrame
         /// <summary>
         /// 开始游戏
         /// </summary>
-        public static void PlayGame(int le)
+        public static void PlayGame(int level)
         {
             SoundsManager.PlaySound_Pick();
-            GameController.level = le;
+            GameController.level = level;
             SceneManager.LoadScene(1);
         }
         public void ClickPlay()

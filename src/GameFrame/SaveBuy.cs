@@ -32,17 +32,17 @@ namespace GameFrame
             {
                 return;
             }
-            List<string> ss=new List<string>();
+            List<string> buys=new List<string>();
             if (instance.data == null)
             {
                 instance.data=new SaveBuyData();
             }
             else if(instance.data.names != null && instance.data.names.Length!=0)
             {
-                ss.AddRange(instance.data.names);
+                buys.AddRange(instance.data.names);
             }
-            ss.Add(str);
-            instance.data.names = ss.ToArray();
+            buys.Add(str);
+            instance.data.names = buys.ToArray();
             PlayerPrefs.SetString("SaveBuy", JsonUtility.ToJson(instance.data));
         }
 

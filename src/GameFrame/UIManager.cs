@@ -294,8 +294,8 @@ namespace GameFrame {
 
             if (tipPrefab == null) {
                 used = Instantiate(Resources.Load<GameObject>("UsingThings/Paper"), instance.usingRoot, false);
-                Sprite tipPrefab2 = Resources.Load<Sprite>("Tools/" + toolName);
-                used.GetComponent<Image>().sprite = tipPrefab2;
+                Sprite toolSprite = Resources.Load<Sprite>("Tools/" + toolName);
+                used.GetComponent<Image>().sprite = toolSprite;
             } else used = Instantiate(tipPrefab, instance.usingRoot, false);
             used.name = toolName;
             instance.currentOpenPanel = used.transform;
@@ -311,8 +311,8 @@ namespace GameFrame {
         public static void ScaleToBig(Transform tr) {
             SoundsManager.PLaySound_Bubble();
             if (instance.currentOpenPanel != null && instance.currentOpenPanel != tr) {
-                Transform tt = instance.currentOpenPanel;
-                instance.currentOpenPanel.DOScale(0, 0.2f).OnKill(delegate { Destroy(tt.gameObject); });
+                Transform lastPanel = instance.currentOpenPanel;
+                instance.currentOpenPanel.DOScale(0, 0.2f).OnKill(delegate { Destroy(lastPanel.gameObject); });
             }
             instance.isFree = false;
             instance.bigBlackBG.SetActive(true);

@@ -6,7 +6,7 @@ public class gotoChina : MonoBehaviour
     UnityEngine.UI.Button close_btn1;
     UnityEngine.UI.Button updata_btn;
     Transform root;
-    UnityEngine.UI.Text Tatilmessage;
+    UnityEngine.UI.Text titleMessage;
     UnityEngine.UI.Text messageText;
     public UnityEngine.UI.Text tipText;
     private void Awake()
@@ -16,7 +16,7 @@ public class gotoChina : MonoBehaviour
         root.DOScale(new Vector3(1, 1, 1), 0.4f).SetEase(Ease.OutBack);
         close_btn1 = transform.Find("root/no").GetComponent<UnityEngine.UI.Button>();
         updata_btn = transform.Find("root/ok").GetComponent<UnityEngine.UI.Button>();
-        Tatilmessage = transform.Find("root/message1").GetComponent<UnityEngine.UI.Text>();
+        titleMessage = transform.Find("root/message1").GetComponent<UnityEngine.UI.Text>();
         messageText = transform.Find("root/message").GetComponent<UnityEngine.UI.Text>();
         close_btn1.onClick.AddListener(onClose);
         updata_btn.onClick.AddListener(onupdata);
