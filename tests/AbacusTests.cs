@@ -1,4 +1,4 @@
-// J13 abacus: each click moves a bead to its next stop; the right stops open it.
+// Abacus: each click moves a bead to its next stop; the right stops open it.
 using GameContent;
 using UnityEngine;
 using Xunit;

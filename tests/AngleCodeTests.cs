@@ -1,4 +1,4 @@
-// J14 angle code: a press on a tile sums the codes of the tiles' angles; 33 solves it.
+// Angle code: a press on a tile sums the codes of the tiles' angles; 33 solves it.
 using GameContent;
 using UnityEngine;
 using Xunit;

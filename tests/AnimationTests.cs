@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J18 animations and toggles: AutoMove, AutoFade, AutoRotate and AuToScale end on their targets;
+    // Animations and toggles: AutoMove, AutoFade, AutoRotate and AuToScale end on their targets;
     // the once-shows, the UI flips and removals, the bobbing arrow and the black screen.
     public class AnimationTests : EngineTest
     {

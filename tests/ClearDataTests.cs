@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J26: the menu's clear data keeps gold and purchases, also at a later clear, and forgets steps,
+    // The menu's clear data keeps gold and purchases, also at a later clear, and forgets steps,
     // rooms and hunter flags.
     public class ClearDataTests : EngineTest
     {

@@ -1,4 +1,4 @@
-// J18 toggles clicked in a room: ClickToUnActive, ShowOrHide, ClickShowAgainNot and TapToShowP.
+// Toggles clicked in a room: ClickToUnActive, ShowOrHide, ClickShowAgainNot and TapToShowP.
 using GameContent;
 using GameFrame;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J16 colour lamp: A2UD3M1's buttons, clicked in the room, toggle and the lamp shows their sum.
+// Colour lamp: A2UD3M1's buttons, clicked in the room, toggle and the lamp shows their sum.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J15 dial: dragging the Player-tagged hole turns PlayPhone round its pivot; releases are scored.
+// Dial: dragging the Player-tagged hole turns PlayPhone round its pivot; releases are scored.
 using GameContent;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J9 keypad: InputDoor's keys, clicked in the room, type the code that opens it.
+// Keypad: InputDoor's keys, clicked in the room, type the code that opens it.
 using GameContent;
 using GameFrame;
 using UnityEngine;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J31: texts follow the system language: Chinese, Japanese, and English for the others.
+    // Texts follow the system language: Chinese, Japanese, and English for the others.
     public class LanguageTests : EngineTest
     {
         [Fact]

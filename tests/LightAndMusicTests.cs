@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J22 lights and music of rooms, the music that of the menu's SoundsManager.
+    // Lights and music of rooms, the music that of the menu's SoundsManager.
     public class LightAndMusicTests : MenuStartTest
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J28: the menu plays through the loading scene, checks for updates and shows more games.
+    // The menu plays through the loading scene, checks for updates and shows more games.
     public class MenuTests : EngineTest
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J8 number lock: NumKeyDoor with ClickToChangeNum or ClickToChangeText on its digits.
+    // Number lock: NumKeyDoor with ClickToChangeNum or ClickToChangeText on its digits.
     public class NumberLockTests : EngineTest
     {
         private static NumKeyDoor Lock(string correctKey, params string[] digits)

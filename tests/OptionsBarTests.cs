@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J27: the options bar and its buttons.
+    // The options bar and its buttons.
     public class OptionsBarTests : MenuStartTest
     {
         [Fact]

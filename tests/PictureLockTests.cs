@@ -1,4 +1,4 @@
-// J10 picture lock: each click on a picture shows the next one; the right pictures open it.
+// Picture lock: each click on a picture shows the next one; the right pictures open it.
 using GameContent;
 using UnityEngine;
 using Xunit;

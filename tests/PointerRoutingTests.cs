@@ -1,4 +1,4 @@
-// J2 pointer routing: GameController sends press, hold and release to the IClickable components of
+// Pointer routing: GameController sends press, hold and release to the IClickable components of
 // the collider under the pointer on the Clickable layer.
 using System.Collections.Generic;
 using GameFrame;

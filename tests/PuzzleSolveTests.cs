@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J7 puzzle results and saved rooms: AbstractPuzzleSolved.PuzzleSolve and GameSave.OpenHideObjs.
+    // Puzzle results and saved rooms: AbstractPuzzleSolved.PuzzleSolve and GameSave.OpenHideObjs.
     public class PuzzleSolveTests : EngineTest
     {
         private static GameObject Room()

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J29: the game-info server's answer, or its error, sets switchOpen; PJ and MoreGame open their addresses.
+    // The game-info server's answer, or its error, sets switchOpen; PJ and MoreGame open their addresses.
     public class RemoteSwitchTests : EngineTest
     {
         [Fact]

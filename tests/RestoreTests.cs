@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J26: the menu's restore button brings back the purchases that SaveBuy recorded.
+    // The menu's restore button brings back the purchases that SaveBuy recorded.
     public class RestoreTests : EngineTest
     {
         [Fact]

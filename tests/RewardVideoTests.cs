@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J24: gold from a rewarded video, through the ad kit's stand-in and its answer to TTAdsMgr.
+    // Gold from a rewarded video, through the ad kit's stand-in and its answer to TTAdsMgr.
     public class RewardVideoTests : EngineTest
     {
         private static Transform OpenGoldPanel()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J3's interstitial at a room change, and the purchase that removes the ads.
+    // The interstitial at a room change, and the purchase that removes the ads.
     public class RoomChangeAdTests : EngineTest
     {
         // GameScene with an interstitial due every 5 seconds, and a room A0/Hall to go to.

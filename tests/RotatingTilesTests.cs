@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J11 rotating tiles: RotateKeyDoor with a ClickToRotate on each tile, pressed as GameController would.
+    // Rotating tiles: RotateKeyDoor with a ClickToRotate on each tile, pressed as GameController would.
     public class RotatingTilesTests : EngineTest
     {
         private static RotateKeyDoor Door(string name)

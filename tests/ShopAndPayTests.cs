@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J25: the shop's buttons open the pay panel, whose two buttons go to the pay activity's
+    // The shop's buttons open the pay panel, whose two buttons go to the pay activity's
     // stand-in; its answer comes back through WX_ZFB_PayManager to PurchaseManager.
     public class ShopAndPayTests : MenuStartTest
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J19: the skip button of a puzzle, pressed as GameController passes a press on to it.
+    // The skip button of a puzzle, pressed as GameController passes a press on to it.
     public class SkipPuzzleTests : MenuStartTest
     {
         private AbstractPuzzleSolved puzzle;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J30 sound, J32 the camera fit, J33 the redirect panel.
+    // Sound, the camera fit and the redirect panel.
     public class SoundAndScreenTests : MenuStartTest
     {
         [Fact]

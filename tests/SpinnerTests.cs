@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J32: the waiting spinner of a purchase.
+    // The waiting spinner of a purchase.
     public class SpinnerTests : MenuStartTest
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J1: a new game starts in A0/A0StartDoor; a later start gets its steps, tools, room and saved states back.
+    // A new game starts in A0/A0StartDoor; a later start gets its steps, tools, room and saved states back.
     public class StartAndContinueTests : EngineTest
     {
         private static void RegisterHall()

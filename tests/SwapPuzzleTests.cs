@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J12 swap puzzle: MoveToOpen with a ClickToMove on each piece, released on as GameController would.
+    // Swap puzzle: MoveToOpen with a ClickToMove on each piece, released on as GameController would.
     public class SwapPuzzleTests : EngineTest
     {
         private static MoveToOpen Puzzle(float gap)

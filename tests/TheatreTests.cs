@@ -1,4 +1,4 @@
-// J17 theatre and gears: the stage turns while a button is held, meshed gears turn each other, and
+// Theatre and gears: the stage turns while a button is held, meshed gears turn each other, and
 // the ball dragged into the trigger solves A1TheatreGame.
 using GameContent;
 using GameFrame;

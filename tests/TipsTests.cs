@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-    // J23: the tips button opens the tips panel for 5 gold or bought tips; its text comes from Tips.xml.
+    // The tips button opens the tips panel for 5 gold or bought tips; its text comes from Tips.xml.
     public class TipsTests : EngineTest
     {
         // The menu reads Tips.xml; then GameScene, as the loading scene loads it.
