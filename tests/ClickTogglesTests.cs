@@ -43,7 +43,7 @@ namespace GameTests
         public void ATapShowsParticlesAtThePointerForTwoSeconds()
         {
             StartGameScene();
-            Engine.Press(Camera.main.WorldToScreenPoint(new Vector3(1, 2, 0)));
+            Engine.Press(Px(1, 2));
             Engine.Step();
             Transform shown = GameController.gameController.contentRoot.Find("Sparks(Clone)");
             Assert.True(Vector3.Distance(new Vector3(1, 2, 0), shown.position) < 1e-3f);

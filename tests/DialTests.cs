@@ -9,9 +9,9 @@ namespace GameTests
     {
         private static void Drag(float x, float y)
         {
-            Engine.Press(Camera.main.WorldToScreenPoint(new Vector3(1, 0, 0)));
+            Engine.Press(Px(1, 0));
             Engine.Step();
-            Engine.Move(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)));
+            Engine.Move(Px(x, y));
             Engine.Step();
             Engine.Release();
             Engine.Run(0.3f);

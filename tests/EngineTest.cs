@@ -89,6 +89,12 @@ namespace GameTests
             return go;
         }
 
+        // The screen point of a place in the room.
+        protected static Vector2 Px(float x, float y)
+        {
+            return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
+        }
+
         // The pointer pressed on an object's place and released there, a frame each.
         protected static void ClickAt(GameObject go)
         {

@@ -26,11 +26,6 @@ namespace GameTests
             return go.GetComponent<Probe>();
         }
 
-        private static Vector2 Px(float x, float y)
-        {
-            return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
-        }
-
         [Fact]
         public void PressHoldAndReleaseReachTheObjectUnderThePointer()
         {

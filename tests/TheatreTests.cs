@@ -9,11 +9,6 @@ namespace GameTests
 {
     public class TheatreTests : EngineTest
     {
-        private static Vector2 Px(float x, float y)
-        {
-            return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
-        }
-
         [Fact]
         public void TheStageTurnsWhileATurnButtonIsHeld()
         {
